@@ -3,16 +3,12 @@ using Gartetix.GartetixX.Data;
 using Gartetix.GartetixX.LicenceX;
 using Gartetix.GartetixX.Localization;
 using Gartetix.GartetixX.Tools;
-using Gartetix.GartetixX.XtraTools;
-using Gartetix.GartetixX.XtraTools.Controls;
 using System;
 using System.Windows.Forms;
-using DevExpress.Office.Utils;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraRichEdit.API.Native;
 using System.Text;
 using System.Drawing;
-using Gartetix.GartetixX.Data.WinTools;
 
 namespace Gartetix.GartetixX.StartUp
 {
@@ -36,7 +32,7 @@ namespace Gartetix.GartetixX.StartUp
 
             string lLicenceUser = string.Empty;
 
-            if (CurrentState.ApplicationMode == ApplicationMode.Demo)
+            if (CurrentState.ApplicationMode == ApplicationMode.Light)
             {
                 lLicenceUser = ProLocalization.resMan.GetString("LightVersion");
             }

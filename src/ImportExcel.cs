@@ -160,7 +160,7 @@ public static class ImportExcel
 						}
 						catch (Exception ex)
 						{
-							ErrorLogger.StaticLogger.Log(ErrorLogLevel.ERROR, "ReadAsDataTableXlsx(string fileName)", ex.Message, null);
+							ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, "ReadAsDataTableXlsx(string fileName)", ex.Message, null);
 						}
 					}
 				}).ContinueWith(prevTask =>
@@ -277,7 +277,7 @@ public static class ImportExcel
 					}
 					catch (Exception ex)
 					{
-						ErrorLogger.StaticLogger.Log(ErrorLogLevel.ERROR, "ReadAsDataTableXls(string fileName)", ex.Message, ex);
+						ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, "ReadAsDataTableXls(string fileName)", ex.Message, ex);
 						
 						// The dialog is hidden here as well, and the continuation hides it again
 						// after this task returns.
@@ -482,7 +482,7 @@ public static class ImportExcel
 				}
 				catch (Exception ex)
 				{
-					ErrorLogger.StaticLogger.Log(ErrorLogLevel.ERROR, "ReadAsDataTableXlsx(string fileName)", ex.Message, null);
+					ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, "ReadAsDataTableXlsx(string fileName)", ex.Message, null);
 					return new Tuple<IOmessages, DataTable>(IOmessages.IO_ERROR_READ_FILE, null);
 				}
 				return new Tuple<IOmessages, DataTable>(IOmessages.PROCESS_COMPLETED, dataTable);
@@ -493,6 +493,67 @@ public static class ImportExcel
 			return new Tuple<IOmessages, DataTable>(IOmessages.IO_ERROR_OPEN_FILE, null);
 		}
 		return new Tuple<IOmessages, DataTable>(IOmessages.GENERIC_ERROR, null);
+	}
+
+	/// <summary>
+	/// Reads the XLS file.
+	/// </summary>
+	/// <param name="fileName">Name of the file.</param>
+	internal static Tuple<IOmessages, DataTable> ReadAsDataTableXlsNoTask(string fileName)
+	{
+		var nRows = 0;
+		_excelFileIsClosed = TryToCloseFile(fileName);
+		if (_excelFileIsClosed != true)
+		{
+			return new Tuple<IOmessages, DataTable>(IOmessages.IO_ERROR_OPEN_FILE, null);
+		}
+		try
+		{
+			NPOI.HSSF.UserModel.HSSFWorkbook hssfworkbook;
+			using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+			{
+				hssfworkbook = new NPOI.HSSF.UserModel.HSSFWorkbook(file);
+			}
+			var sheet = hssfworkbook.GetSheetAt(0);
+			nRows = sheet.PhysicalNumberOfRows;
+			if (nRows == 0)
+			{
+				return new Tuple<IOmessages, DataTable>(IOmessages.FILE_NOT_EXCEL, null);
+			}
+			List<List<string>> totalRows = new List<List<string>>();
+			int unitLength = 0;
+			int RowIndex = 0;
+			foreach (var r in sheet.Cast<NPOI.SS.UserModel.IRow>())
+			{
+				List<string> tempRows = new List<string>();
+				foreach (var c in r.Cells)
+				{
+					while (RowIndex != r.RowNum)
+					{
+						List<string> temptemptemptemp = new List<string>();
+						for (int i = 0; i < unitLength; i++)
+						{
+							temptemptemptemp.Add("");
+						}
+						totalRows.Add(temptemptemptemp);
+						RowIndex += 1;
+					}
+					while (tempRows.Count < c.ColumnIndex)
+					{
+						tempRows.Add("");
+					}
+					tempRows.Add(StringTools.RemoveEscapeCharacters(c.ToString()));
+				}
+				unitLength = processList(tempRows, totalRows, unitLength);
+				RowIndex += 1;
+			}
+			return new Tuple<IOmessages, DataTable>(IOmessages.PROCESS_COMPLETED, ConvertListListStringToDataTable(totalRows, unitLength));
+		}
+		catch (Exception ex)
+		{
+			ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, "ReadAsDataTableXls(string fileName)", ex.Message, ex);
+			return new Tuple<IOmessages, DataTable>(IOmessages.IO_ERROR_READ_FILE, null);
+		}
 	}
 
 }

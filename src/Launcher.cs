@@ -14,11 +14,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Input;
-using DevExpress.Data.XtraReports.DataProviders;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DocumentFormat.OpenXml.Presentation;
-using Gartetix.Controls;
 using Gartetix.GartetixX.Constants;
 using Gartetix.GartetixX.Controls;
 using Gartetix.GartetixX.Coop;
@@ -26,7 +24,6 @@ using Gartetix.GartetixX.Crypto;
 using Gartetix.GartetixX.Data;
 using Gartetix.GartetixX.Localization;
 using Gartetix.GartetixX.LicenceX;
-using Gartetix.GartetixX.LicenceX.Tools;
 using Gartetix.GartetixX.Log;
 using Gartetix.GartetixX.Message;
 using Gartetix.GartetixX.Migration;
@@ -1265,7 +1262,7 @@ namespace Gartetix.GartetixX.StartUp
                 var lLicenceUsageStatus = LicenceStaticTools.ReadAndSendLicenceToServerAsync(RightsManager.UserEnvironment, lEntities, _applicationFamilyType != GartetixApplicationFamily.ProjektAdmin).Result;
 
                 var lLicenceType = string.Empty;
-                if (CurrentState.ApplicationMode == ApplicationMode.Lite)
+                if (CurrentState.ApplicationMode == ApplicationMode.Light)
                 {
                     lLicenceType = ProLocalization.resMan.GetString("LightVersion");
                 }
@@ -1282,7 +1279,7 @@ namespace Gartetix.GartetixX.StartUp
 
                 this._startUpUi.SynchronizedInvoke(() =>
                     {
-                        this._startUpUi.AddToVersionLabelText(lLicenceType);
+                        this._startUpUi.AddToVersionLabelText(lLicenceType, false);
                     });
 
 
@@ -1705,9 +1702,9 @@ namespace Gartetix.GartetixX.StartUp
                             {
                                 case Status_Login.UserNameOrMachineLockedOut:
                                     break;
-                                case Status_Login.PasswordMissing:
+                                case Status_Login.NoPasswordEnterd:
                                     break;
-                                case Status_Login.WrongPassword:
+                                case Status_Login.PasswordInvalid:
                                     break;
                                 case Status_Login.UserNotFound:
                                     MessageDialog.Show(ProLocalization.resMan.GetString("StartupForm_LoginSSOUserNotFound"), ProLocalization.resManError.GetString("Notice"), MessageBoxButtons.OK, MessageDialogIcon.Warning);

@@ -37,7 +37,7 @@ namespace Gartetix.GartetixX.StartUp
 
             // The import runs only when the read reported success and actually produced a table.
             // Any other outcome returns null, the same result as a failed duplicate check.
-            if (fr.Item1 == IOmessages.DoneOKshort & fr.Item2 != null)
+            if (fr.Item1 == IOmessages.PROCESS_COMPLETED & fr.Item2 != null)
             {
                 int rowsToRemove = 0;
                 foreach (DataRow row in fr.Item2.Rows)

@@ -11,7 +11,7 @@ using DevExpress.XtraGrid.Views.Layout.ViewInfo;
 using DevExpress.XtraRichEdit.API.Native;
 using Gartetix.GartetixX.Data;
 using Gartetix.GartetixX.Localization;
-using Gartetix.GartetixX.Log.ErrorLogger;
+using Gartetix.GartetixX.Log;
 using Gartetix.GartetixX.LicenceX;
 using Gartetix.GartetixX.Message;
 using Gartetix.GartetixX.Tools;
@@ -223,7 +223,7 @@ namespace Gartetix.GartetixX.StartUp
                 catch (Exception e)
                 {
                     ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, this, "Could not start explorer.exe process.", e);
-                    MessageNotify.Show(ProLocalization.resManError.GetString("CouldNotStartBrowser"), NotifyType.Error, this);
+                    MessageNotify.Show(ProLocalization.resManError.GetString("CouldNotStartBrowser"), NotifyType.MessageError, this);
                 }
             }
         }

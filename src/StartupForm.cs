@@ -256,7 +256,7 @@ namespace Gartetix.GartetixX.StartUp
                         this.dxErrorProvider.SetError(this.texteditPassword, Localization.ProLocalization.resMan.GetString("Login_UserPasswordMissmatch"));
                         break;
 
-                    case Status_Login.UnsupportedError:
+                    case Status_Login.UnSpecifiedError:
                         Gartetix.GartetixX.Message.MessageNotify.Show(Gartetix.GartetixX.Localization.ProLocalization.resManError.GetString("Login_UnspecifiedError") + Gartetix.GartetixX.Localization.ProLocalization.resManError.GetString("GenericErrorEnding_StableConnection"), Message.NotifyType.MessageError, this, 5000);
                         break;
                 }//switch
