@@ -18,6 +18,7 @@ namespace Gartetix.GartetixX.StartUp
 		{
 			/* --- Code is in sequenze --- */
 			InitializeComponent();
+			KeyPreview = true; // Escape in the focused text field reaches FoldPanelDialog_KeyDown.
 			// Labels are set after InitializeComponent so they replace the designer texts;
 			// LoadData runs last because it overwrites the title set here.
 			InitializeLanguage();

@@ -73,7 +73,7 @@ namespace Gartetix.GartetixX.StartUp
                         {
                             //check whether the companies with PostBoxNumbers have the same numbers
                             //if so, please tell the user and cancel the operation
-                            List<Company> comps = entities.Companies.Where(c => !string.IsNullOrWhiteSpace(c.CompanyPostBoxNumber)).ToList();
+                            List<Company> comps = entities.Companies.AsEnumerable().Where(c => !string.IsNullOrWhiteSpace(c.CompanyPostBoxNumber)).ToList();
                             if (comps != null && comps.Any())
                             {
                                 List<string> duplicatedITCs = new List<string>();

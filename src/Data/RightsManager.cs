@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Drawing;
 using System.Linq;
 using Gartetix.GartetixX.Constants;
 using Gartetix.GartetixX.LicenceX;
 using Gartetix.GartetixX.Log;
+using Gartetix.GartetixX.Tools;
 
 namespace Gartetix.GartetixX.Data
 {
@@ -30,7 +32,20 @@ namespace Gartetix.GartetixX.Data
         public static GartetixApplicationFamily CurrentApplicationFamily { get; set; }
         public static DatabaseType DatabaseType { get; set; }
         public static bool IsInOfflineMode { get; set; }
-        public static bool OfflineModeCheckedOut { get; private set; }
+
+        /// <summary>
+        /// Offline mode is checked out when the ini file names a mobile database folder
+        /// ([Pfad] ProjektspfadMobil) that holds the database file; known before the database is opened.
+        /// </summary>
+        public static bool OfflineModeCheckedOut
+        {
+            get
+            {
+                string lMobilePath = IniTools.INIRead("Pfad", "ProjektspfadMobil", "", IniTools.IniFilePath);
+                return lMobilePath != "" && File.Exists(Path.Combine(IniTools.IniPath, lMobilePath, DatabaseTools.SdfFileName));
+            }
+        }
+
         public static bool IsLocalDatabase { get; set; }
         public static string VersionAtStartup { get; set; }
         public static bool Application_MilestoneOne { get; set; }
@@ -72,13 +87,8 @@ namespace Gartetix.GartetixX.Data
             _currentUserSettings = null;
         }
 
-        /// <summary>
-        /// Offline mode is checked out when setting Database/Storing/OfflineModeCheckedOut is true.
-        /// </summary>
         public static void CheckForOfflineMode(Entities aEntities)
         {
-            var lSetting = aEntities.Settings.FirstOrDefault(s => s.SettingCategory == "Database" && s.SettingGroup == "Storing" && s.SettingName == "OfflineModeCheckedOut");
-            OfflineModeCheckedOut = lSetting != null && bool.TryParse(lSetting.Value, out bool lCheckedOut) && lCheckedOut;
             UserEnvironment.OfflineModeAvailable = OfflineModeCheckedOut;
         }
 

@@ -67,7 +67,7 @@ namespace Gartetix.GartetixX.LicenceX
             return Task.FromResult(RegisterUsage(sLicenceXFile, aEnvironment, aEntities));
         }
 
-        private static LicenceUsageStatus RegisterUsage(LicenceXFile aLicence, CurrentUserEnvironment aEnvironment, Entities aEntities)
+        internal static LicenceUsageStatus RegisterUsage(LicenceXFile aLicence, CurrentUserEnvironment aEnvironment, Entities aEntities)
         {
             if (aLicence.AvailableDays > 0 && LicenceRightManager.DemoDaysRemaining(aLicence.AvailableDays, LicenceRightManager.GetAppFirstLaunchDate(aEntities)) <= 0)
             {

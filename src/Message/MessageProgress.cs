@@ -14,6 +14,7 @@ namespace Gartetix.GartetixX.Message
         private static Form _form;
         private static ProgressBar _progressBar;
         private static int _position;
+        private static volatile bool _hideRequested;
 
         public static DialogResult Show(int aSteps)
         {
@@ -33,9 +34,17 @@ namespace Gartetix.GartetixX.Message
                 lForm.CancelButton = lButtonCancel;
                 // Steps made before the dialog was shown.
                 lForm.Shown += (s, e) => UpdateProgressBar();
+                // Hide may come before the dialog's window exists or its modal loop runs (Mono
+                // pumps posted calls while it creates the window): the request is kept and the
+                // dialog closes on the next tick of its own loop.
+                _hideRequested = false;
+                var lHideTimer = new System.Windows.Forms.Timer { Interval = 20 };
+                lHideTimer.Tick += (s, e) => { if (_hideRequested) lForm.DialogResult = DialogResult.OK; };
+                lHideTimer.Start();
 
                 _form = lForm;
                 DialogResult lResult = lForm.ShowDialog();
+                lHideTimer.Dispose();
                 _form = null;
                 _position = 0;
                 return lResult;
@@ -54,11 +63,7 @@ namespace Gartetix.GartetixX.Message
 
         public static void Hide()
         {
-            Form lForm = _form;
-            if (lForm != null && lForm.IsHandleCreated)
-            {
-                lForm.BeginInvoke((Action)(() => lForm.DialogResult = DialogResult.OK));
-            }
+            _hideRequested = true;
         }
 
         private static void UpdateProgressBar()

@@ -122,14 +122,14 @@ namespace DevExpress.XtraEditors
 
     public class TextOptions
     {
+        private readonly LabelControlAppearanceObject _owner;
+        private VertAlignment _vAlignment;
+        private WordWrap _wordWrap;
+
         internal TextOptions(LabelControlAppearanceObject aOwner)
         {
             _owner = aOwner;
         }
-
-        private readonly LabelControlAppearanceObject _owner;
-        private VertAlignment _vAlignment;
-        private WordWrap _wordWrap;
 
         public VertAlignment VAlignment
         {
@@ -617,6 +617,13 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void ClearErrors()
         {
             Clear();
+        }
+
+        // The mark sits left of the editor: a layout leaves no room to its right.
+        public new void SetError(Control aControl, string aErrorText)
+        {
+            SetIconAlignment(aControl, ErrorIconAlignment.MiddleLeft);
+            base.SetError(aControl, aErrorText);
         }
     }
 }
