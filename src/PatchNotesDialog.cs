@@ -256,7 +256,7 @@ namespace Gartetix.GartetixX.StartUp
                     {
                         if (hi.HitField.Column == view.Columns["ServiceAvailable"])
                         {
-                            if (!((UpdateInfo)layoutViewUpdateInfos.GetRow(hi.RowHandle)).ServiceAvailable)
+                            if (((UpdateInfo)layoutViewUpdateInfos.GetRow(hi.RowHandle)).ServiceAvailable)
                             {
                                 ProLocalization.TTController.ShowHint(ProLocalization.resMan.GetString("TTServiceAvailable"));
                             }

@@ -95,6 +95,8 @@ namespace GartetixXui.Tests
                 Assert.Empty(ClosingDialogs(() => Assert.True(lLauncher.InitializeDatabase(Worker(lReports)))));
                 Assert.DoesNotContain(lReports, r => r.ProgressPercentage == 16);
                 Assert.Contains("Migrations pending to migrate the database: 0", Log());
+                // The start made today's backup of the existing database file.
+                Assert.True(File.Exists(Path.Combine(_folder, "backup", "GartetixX.sdf." + DateTime.Now.ToString("yyyyMMdd") + ".bak")));
                 using (var lEntities = CurrentState.GetDefaultEntities(false))
                 {
                     Assert.Equal("anna", lEntities.Users.Single().UserName);

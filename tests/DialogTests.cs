@@ -13,6 +13,7 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Gartetix.GartetixX.Data;
 using Gartetix.GartetixX.LicenceX;
+using Gartetix.GartetixX.Localization;
 using Gartetix.GartetixX.StartUp;
 using Gartetix.GartetixX.Tools;
 using Xunit;
@@ -210,6 +211,13 @@ namespace GartetixXui.Tests
             }
             Assert.Equal(new[] { 0 }, lHits.Select(h => h.Item2).Distinct());
             Screenshot("patchnotes-" + aHasContract + aServiceAvailable);
+
+            // Hovering the service field hints whether the update is covered by a service contract.
+            Point lService = lGrid.PointToScreen(lHits.First(h => h.Item3 == "ServiceAvailable").Item1);
+            Run("xdotool", $"mousemove {lService.X + 2} {lService.Y + 2}");
+            Pump(500);
+            Assert.Equal(ProLocalization.resMan.GetString(aServiceAvailable ? "TTServiceAvailable" : "TTServiceNotAvailable"),
+                typeof(DevExpress.Utils.ToolTipController).GetField("_hintText", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ProLocalization.TTController));
 
             // A click on the link logs it; explorer.exe can't start here, the dialog says so without blocking.
             Point lLink = lGrid.PointToScreen(lHits.First(h => h.Item3 == "UpdatePath").Item1);

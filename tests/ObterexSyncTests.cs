@@ -155,8 +155,12 @@ namespace GartetixXui.Tests
                 lLauncher.LaunchStateUpdated += (s, e) => lStates.Add(e.Status);
                 bool lDone = false;
                 lWorker.WorkerReportsProgress = true;
-                lWorker.DoWork += (s, e) => typeof(Launcher).GetMethod("DoObterexSync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lLauncher, new object[] { lWorker });
-                lWorker.RunWorkerCompleted += (s, e) => { lDone = true; lStartUp.Close(); };
+                lWorker.DoWork += (s, e) =>
+                {
+                    typeof(Launcher).GetMethod("DoObterexSync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lLauncher, new object[] { lWorker });
+                    lDone = true;
+                    lStartUp.BeginInvoke((Action)lStartUp.Close);
+                };
 
                 ObterexDuplicateDialog lDialog = null;
                 string[] lShown = null;

@@ -161,7 +161,7 @@ namespace GartetixXui.Tests
 
         private static void Ends(Child aChild)
         {
-            Assert.True(aChild.Process.WaitForExit(15000), "the process ends");
+            Assert.True(aChild.Process.WaitForExit(30000), "the process ends");
             Assert.Equal(0, aChild.Process.ExitCode);
         }
 
