@@ -53,13 +53,6 @@ namespace GartetixXui.Tests
             }
         }
 
-        // Screenshots stay in the temp folder.
-        private static void Screenshot(string aName)
-        {
-            Pump(300);
-            Run("import", "-window root " + Path.Combine(Path.GetTempPath(), aName + ".png"));
-        }
-
         private static string BoxText(Control aRichEdit)
         {
             return aRichEdit.Controls.OfType<RichTextBox>().Single().Text;
@@ -104,7 +97,6 @@ namespace GartetixXui.Tests
                 }
                 Assert.True(lDiffers, "the logo did not move");
                 lForm.Top = 0; // Load raised it by 200 px, above the screen without a parent.
-                Screenshot("about-" + aEdition.Split(' ')[0]);
 
                 var lTerms = Get<CheckButton>(lForm, "checkButtonShowAGBs");
                 var lTermsGroup = Get<LayoutControlGroup>(lForm, "layoutControlGroupTCs");
@@ -114,7 +106,6 @@ namespace GartetixXui.Tests
                 Assert.Equal(lHeight + 440, lForm.Height);
                 Assert.Equal(LayoutVisibility.Always, lTermsGroup.Visibility);
                 Assert.Equal("Hide terms and conditions", lTerms.Text);
-                Screenshot("about-terms");
                 lTerms.Checked = false;
                 Pump(100);
                 Assert.Equal(lHeight, lForm.Height);
@@ -152,7 +143,6 @@ namespace GartetixXui.Tests
             Assert.StartsWith("Unix 6.1 64", Get<TextEdit>(lForm, "textEditDeviceOS").Text);
             Assert.Equal(aVersions, Get<TextEdit>(lForm, "textEditCurrentVersion").Text);
             Assert.True(DateTime.Now - DateTime.Parse(Get<TextEdit>(lForm, "textEditTimeStamp").Text) < TimeSpan.FromMinutes(1));
-            Screenshot("stamp-" + aAdminVersion);
 
             lForm.Activate();
             Pump(200);
@@ -210,7 +200,6 @@ namespace GartetixXui.Tests
                 }
             }
             Assert.Equal(new[] { 0 }, lHits.Select(h => h.Item2).Distinct());
-            Screenshot("patchnotes-" + aHasContract + aServiceAvailable);
 
             // Hovering the service field hints whether the update is covered by a service contract.
             Point lService = lGrid.PointToScreen(lHits.First(h => h.Item3 == "ServiceAvailable").Item1);
@@ -224,7 +213,6 @@ namespace GartetixXui.Tests
             Run("xdotool", $"mousemove {lLink.X + 2} {lLink.Y + 2} click 1");
             Pump(2000, () => Application.OpenForms.Cast<Form>().Any(f => f.Controls.OfType<Label>().Any(l => l.Text == "The link could not be opened.")));
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Controls.OfType<Label>().Any(l => l.Text == "The link could not be opened."));
-            Screenshot("patchnotes-click");
             using (var lCheck = CurrentState.GetDefaultEntities())
             {
                 var lLog = lCheck.WorkLogs.Single();
