@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace Gartetix.GartetixX.Data
 {
     /// <summary>
@@ -144,5 +146,18 @@ namespace Gartetix.GartetixX.Data
     public enum ScrollBars
     {
         None
+    }
+
+    /// <summary>
+    /// Which licence a start uses: the central (core) or the mobile (offline) one. None means
+    /// not chosen yet and must stay the default value.
+    /// </summary>
+    public enum InternalLicenceType
+    {
+        None,
+        [Description("Central")]
+        PROMANX_CORE,
+        [Description("Mobile")]
+        PROMANX_MOBILE
     }
 }
