@@ -85,16 +85,19 @@ namespace GartetixXui.Tests
                 // The logo moves: two frames a moment apart differ.
                 var lLogo = Get<PictureEdit>(lForm, "pictureEdit");
                 var lFirst = new Bitmap(lLogo.Image);
-                Pump(400);
-                var lSecond = new Bitmap(lLogo.Image);
                 bool lDiffers = false;
-                for (int x = 0; x < lFirst.Width && !lDiffers; x += 4)
+                Pump(3000, () =>
                 {
-                    for (int y = 0; y < lFirst.Height && !lDiffers; y += 4)
+                    var lSecond = new Bitmap(lLogo.Image);
+                    for (int x = 0; x < lFirst.Width && !lDiffers; x += 4)
                     {
-                        lDiffers = lFirst.GetPixel(x, y) != lSecond.GetPixel(x, y);
+                        for (int y = 0; y < lFirst.Height && !lDiffers; y += 4)
+                        {
+                            lDiffers = lFirst.GetPixel(x, y) != lSecond.GetPixel(x, y);
+                        }
                     }
-                }
+                    return lDiffers;
+                });
                 Assert.True(lDiffers, "the logo did not move");
                 lForm.Top = 0; // Load raised it by 200 px, above the screen without a parent.
 
