@@ -159,9 +159,10 @@ namespace GartetixXui.Tests
             XDo($"mousemove --window {lId} 5 5 click 1");
         }
 
+        // Mono may take half a minute to end a process from a background thread.
         private static void Ends(Child aChild)
         {
-            Assert.True(aChild.Process.WaitForExit(30000), "the process ends");
+            Assert.True(aChild.Process.WaitForExit(60000), "the process ends");
             Assert.Equal(0, aChild.Process.ExitCode);
         }
 
