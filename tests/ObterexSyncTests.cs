@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Gartetix.GartetixX.Constants;
 using Gartetix.GartetixX.Data;
+using Gartetix.GartetixX.Localization;
 using Gartetix.GartetixX.StartUp;
 using Gartetix.GartetixX.Tools;
 using Xunit;
@@ -18,6 +19,9 @@ namespace GartetixXui.Tests
 {
     public class ObterexSyncTests
     {
+        private static T Field<T>(object aObject, string aName) =>
+            (T)aObject.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aObject);
+
         /// <summary>A fresh database file in a new ini folder, set up the way the start does, and a user.</summary>
         private static void CreateDatabase(params Company[] aCompanies)
         {
@@ -69,6 +73,9 @@ namespace GartetixXui.Tests
             using (var lStartUp = new StartupForm(GartetixApplicationFamily.GartetixX))
             {
                 lDuplicates = ObterexFunctionsSync.DoSync(lFile, aExtension == ".xlsx", lStartUp, aMode);
+                // The sync's progress shows on the start-up form.
+                Assert.Equal(ProLocalization.resMan.GetString("ObterexTradesMigration"), Field<Control>(lStartUp, "labelStatus").Text);
+                Assert.Equal(100, Field<DevExpress.XtraEditors.ProgressBarControl>(lStartUp, "progressBarControl").Position);
             }
 
             Assert.Empty(lDuplicates);
