@@ -18,14 +18,12 @@ namespace GartetixXui.Tests
 {
     public class DataTests
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "data-" + Path.GetRandomFileName());
+        private readonly string _folder = TestIni.New();
 
         // A fresh ini folder like sample/ini, set up the way Launcher does; the database is made with
         // aCreateDatabase (the schema migration of DataStore).
         private void SetUp(bool aCreateDatabase)
         {
-            Directory.CreateDirectory(_folder);
-            File.WriteAllText(Path.Combine(_folder, "GartetixX.ini"), "[Datenbank]\nTyp=SqlCe\n\n[Pfad]\nProjektspfadDefault=.\nLogPfad=Log\n");
             IniTools.IniPath = _folder;
             ErrorLogger.StaticLogger.Init(ErrorLogLevel.Verbose, _folder, 0);
             Coop.InitializeInstance();

@@ -5,7 +5,6 @@ using Gartetix.GartetixX.Data;
 using Gartetix.GartetixX.LicenceX;
 using Gartetix.GartetixX.Tools;
 using Xunit;
-using Coop = Gartetix.GartetixX.Coop.Coop;
 
 namespace GartetixXui.Tests
 {
@@ -14,13 +13,7 @@ namespace GartetixXui.Tests
         // A fresh SQLite database in its own ini folder, set up the way Launcher does it.
         internal static Entities NewDatabase()
         {
-            string lIni = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(lIni);
-            File.WriteAllText(Path.Combine(lIni, "GartetixX.ini"), "[Datenbank]\r\nTyp=SqlCe\r\n[Pfad]\r\nProjektspfadDefault=.\r\n");
-            IniTools.IniPath = lIni;
-            Coop.InitializeInstance();
-            Assert.True(Coop.SetUpDefaultDatabaseConnection((int)ServerType.SqlCe, false, null));
-            CurrentState.GetDefaultDataStore(true).InitializeDatabase(false);
+            TestIni.CreateDatabase(TestIni.New());
             return CurrentState.GetDefaultEntities();
         }
 

@@ -13,7 +13,6 @@ using Gartetix.GartetixX.Localization;
 using Gartetix.GartetixX.StartUp;
 using Gartetix.GartetixX.Tools;
 using Xunit;
-using Coop = Gartetix.GartetixX.Coop.Coop;
 
 namespace GartetixXui.Tests
 {
@@ -25,13 +24,7 @@ namespace GartetixXui.Tests
         /// <summary>A fresh database file in a new ini folder, set up the way the start does, and a user.</summary>
         private static void CreateDatabase(params Company[] aCompanies)
         {
-            string lIniFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(lIniFolder);
-            File.WriteAllText(Path.Combine(lIniFolder, "GartetixX.ini"), "[Datenbank]\nTyp=SqlCe\n\n[Pfad]\nProjektspfadDefault=.\nLogPfad=Log\n");
-            IniTools.IniPath = lIniFolder;
-            Coop.InitializeInstance();
-            Assert.True(Coop.SetUpDefaultDatabaseConnection((int)ServerType.SqlCe, false, null));
-            CurrentState.GetDefaultDataStore(true).InitializeDatabase(true);
+            TestIni.CreateDatabase(TestIni.New());
             using (var lEntities = CurrentState.GetDefaultEntities())
             {
                 var lUser = lEntities.Users.Add(new User { UserName = "sync", IsActive = true });

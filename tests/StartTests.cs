@@ -16,40 +16,20 @@ using Xunit;
 
 namespace GartetixXui.Tests
 {
-    using Coop = Gartetix.GartetixX.Coop.Coop;
-
     // The start of the program (issue 7): the start as a user runs it in a child process driven with
     // xdotool (paths that end the process), the login and launch-type steps in-process on StartupForm.
     public class StartTests
     {
         private static readonly string sOut = AppDomain.CurrentDomain.BaseDirectory;
 
-        // A fresh ini folder like sample/ini; aProjectPath is [Pfad] ProjektspfadDefault.
-        private static string NewIni(string aProjectPath = ".")
-        {
-            string lDir = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"), "ini");
-            Directory.CreateDirectory(lDir);
-            File.WriteAllText(Path.Combine(lDir, "GartetixX.ini"), $"[Datenbank]\nTyp=SqlCe\n\n[Pfad]\nProjektspfadDefault={aProjectPath}\nLogPfad=Log\n");
-            return lDir;
-        }
-
         // An ini folder whose mobile database folder holds a database file: offline mode is checked out.
         private static string NewMobileIni()
         {
-            string lIni = NewIni();
+            string lIni = TestIni.New();
             File.AppendAllText(Path.Combine(lIni, "GartetixX.ini"), "ProjektspfadMobil=mobile\n");
             Directory.CreateDirectory(Path.Combine(lIni, "mobile"));
             File.WriteAllText(Path.Combine(lIni, "mobile", "GartetixX.sdf"), "");
             return lIni;
-        }
-
-        // Sets this process up on the ini folder and creates its database the way the launcher does.
-        private static void CreateDatabase(string aIni)
-        {
-            IniTools.IniPath = aIni;
-            Coop.InitializeInstance();
-            Assert.True(Coop.SetUpDefaultDatabaseConnection((int)ServerType.SqlCe, false, null));
-            CurrentState.GetDefaultDataStore(true).InitializeDatabase(false);
         }
 
         private static void Sql(string aIni, string aSql)
@@ -169,7 +149,7 @@ namespace GartetixXui.Tests
         [Fact]
         public void Start_FreshIni_CreatesDatabase_LoginWithRememberedName_ThenLicenceCheckEndsIt()
         {
-            string lIni = NewIni();
+            string lIni = TestIni.New();
             using (var lFirst = new Child(lIni))
             {
                 Assert.NotNull(WaitWindow("Login"));
@@ -222,7 +202,7 @@ namespace GartetixXui.Tests
         [Fact]
         public void Start_NoDatabase_YesHandsOverToAdminToolWithIniPath()
         {
-            string lIni = NewIni("missing");
+            string lIni = TestIni.New("missing");
             using (var lChild = new Child(lIni))
             {
                 Assert.NotNull(WaitWindow("No database found"));
@@ -250,8 +230,8 @@ namespace GartetixXui.Tests
         [Fact]
         public void Start_DatabaseOfNewerVersion_IsRefused()
         {
-            string lIni = NewIni();
-            CreateDatabase(lIni);
+            string lIni = TestIni.New();
+            TestIni.CreateDatabase(lIni);
             AddSetting(lIni, "Application", "General", "Version", "99.0.0");
             using (var lChild = new Child(lIni))
             {
@@ -280,7 +260,7 @@ namespace GartetixXui.Tests
         [Fact]
         public void StartupForm_ShowsLogoVersionAndStatus()
         {
-            IniTools.IniPath = NewIni();
+            IniTools.IniPath = TestIni.New();
             using (var lForm = new StartupForm(GartetixApplicationFamily.GartetixX))
             {
                 bool lVisible = false;
@@ -303,8 +283,8 @@ namespace GartetixXui.Tests
         [Fact]
         public void StartupForm_Login_RefusesEmptyAndWrongPasswordWithMark_AcceptsRightOne()
         {
-            string lIni = NewIni();
-            CreateDatabase(lIni);
+            string lIni = TestIni.New();
+            TestIni.CreateDatabase(lIni);
             AddUser(lIni);
             using (var lForm = new StartupForm(GartetixApplicationFamily.GartetixX))
             {
