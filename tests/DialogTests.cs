@@ -82,22 +82,27 @@ namespace GartetixXui.Tests
                     Get<LabelControl>(lForm, "labelControlLicenceInfo").Text);
                 Assert.Contains("Beispielgasse 1", BoxText(Get<Control>(lForm, "richEditControlInfo")));
 
-                // The logo moves: two frames a moment apart differ.
+                // The logo moves: two frames a moment apart differ. Its shading follows the mouse, so the
+                // pointer is put over the logo, wherever an earlier test left it.
                 var lLogo = Get<PictureEdit>(lForm, "pictureEdit");
+                Point lOverLogo = lLogo.PointToScreen(new Point(lLogo.Width / 2, lLogo.Height / 3));
+                Run("xdotool", $"mousemove {lOverLogo.X} {lOverLogo.Y}");
                 var lFirst = new Bitmap(lLogo.Image);
+                // The first moves are slow (a fraction of a shade a frame), so every pixel is compared
+                // every half second, for up to ten seconds.
                 bool lDiffers = false;
-                Pump(3000, () =>
+                for (int i = 0; i < 20 && !lDiffers; i++)
                 {
+                    Pump(500);
                     var lSecond = new Bitmap(lLogo.Image);
-                    for (int x = 0; x < lFirst.Width && !lDiffers; x += 4)
+                    for (int x = 0; x < lFirst.Width && !lDiffers; x++)
                     {
-                        for (int y = 0; y < lFirst.Height && !lDiffers; y += 4)
+                        for (int y = 0; y < lFirst.Height && !lDiffers; y++)
                         {
                             lDiffers = lFirst.GetPixel(x, y) != lSecond.GetPixel(x, y);
                         }
                     }
-                    return lDiffers;
-                });
+                }
                 Assert.True(lDiffers, "the logo did not move");
                 lForm.Top = 0; // Load raised it by 200 px, above the screen without a parent.
 
