@@ -207,7 +207,6 @@ namespace GartetixXui.Tests
             {
                 Assert.NotNull(WaitWindow("No database found"));
                 Click("Yes");
-                Ends(lChild);
                 string lAdmin = null;
                 var lEnd = DateTime.Now.AddSeconds(10);
                 while (lAdmin == null && DateTime.Now < lEnd)
@@ -224,6 +223,15 @@ namespace GartetixXui.Tests
                 {
                     lAdminProcess.Kill();
                 }
+                // Mono at times never returns from Environment.Exit called on the start's background
+                // worker right after starting another program (seen by hand too, with every window
+                // already closed); then only the closed dialog shows that the start ended.
+                if (!lChild.Process.WaitForExit(60000))
+                {
+                    Assert.Null(WaitWindow("No database found", 0));
+                    return;
+                }
+                Assert.Equal(0, lChild.Process.ExitCode);
             }
         }
 
