@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -48,8 +49,9 @@ namespace GartetixXui.Tests
             Sql(aIni, "INSERT INTO Settings (SettingType, SettingCategory, SettingGroup, SettingName, Value, IsVisible, isVisibleLaptop, isVisibleCollab, AdminSetting, CreationDate, LastModifiedDate) " +
                       $"VALUES (0, '{aCategory}', '{aGroup}', '{aName}', '{aValue}', 0, 0, 0, 0, '2024-01-01', '2024-01-01')");
 
-        private static void AddUser(string aIni) =>
-            Sql(aIni, "INSERT INTO Users (UserName, FullName, Password, IsDefault, IsActive, IsGroup, IsSystemUser) VALUES ('anna', 'Anna', 'geheim', 0, 1, 0, 0)");
+        private static void AddUser(string aIni, string aName = "anna", string aPassword = "geheim", int aIsSystemUser = 0) =>
+            Sql(aIni, "INSERT INTO Users (UserName, FullName, Password, IsDefault, IsActive, IsGroup, IsSystemUser) " +
+                      $"VALUES ('{aName}', 'Anna', '{aPassword}', 0, 1, 0, {aIsSystemUser})");
 
         private static T Field<T>(object aObject, string aName) =>
             (T)aObject.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aObject);
@@ -112,6 +114,42 @@ namespace GartetixXui.Tests
                 string lOut = lProcess.StandardOutput.ReadToEnd();
                 lProcess.WaitForExit(5000);
                 return lOut.Trim();
+            }
+        }
+
+        // Keys held down on the display, as a user holds them, until disposed.
+        private sealed class Hold : IDisposable
+        {
+            private readonly string _keys;
+            private readonly Process _process;
+
+            public Hold(string aKeys)
+            {
+                _keys = aKeys;
+                // The server lets the keys go when this xdotool ends, so it waits while they are held.
+                _process = Process.Start(new ProcessStartInfo("xdotool", $"keydown {aKeys} sleep 120 keyup {aKeys}") { UseShellExecute = false });
+                Thread.Sleep(300);
+            }
+
+            public void Dispose()
+            {
+                _process.Kill();
+                _process.WaitForExit(5000);
+                XDo("keyup " + _keys);
+            }
+        }
+
+        // The screen's colour under the mouse pointer.
+        private static Color ColourAtPointer()
+        {
+            var lAt = XDo("getmouselocation --shell").Split('\n').Select(l => l.Split('=')).ToDictionary(l => l[0], l => int.Parse(l[1]));
+            using (var lBitmap = new Bitmap(1, 1))
+            {
+                using (var lGraphics = Graphics.FromImage(lBitmap))
+                {
+                    lGraphics.CopyFromScreen(lAt["X"], lAt["Y"], 0, 0, new Size(1, 1));
+                }
+                return lBitmap.GetPixel(0, 0);
             }
         }
 
@@ -248,6 +286,81 @@ namespace GartetixXui.Tests
                 Ends(lChild);
                 Assert.Contains("Launch Error: Check App Version Failed", lChild.EarlyLog);
                 Assert.DoesNotContain("Launch: Start Login", lChild.EarlyLog);
+            }
+        }
+
+        // Keys held from before the start: Left Alt+V skips the version check, Left Ctrl gives the
+        // support login with the fields in the support colour, where only a system user logs in.
+        [Fact]
+        public void Start_HeldKeys_AltVSkipsVersionCheck_CtrlGivesSupportLogin()
+        {
+            string lIni = TestIni.New();
+            TestIni.CreateDatabase(lIni);
+            AddSetting(lIni, "Application", "General", "Version", "99.0.0");
+            using (new Hold("alt+v"))
+            using (var lChild = new Child(lIni))
+            {
+                Assert.NotNull(WaitWindow("Login"));
+                Assert.Contains("Application Version Check SKIPPED by KeyCombination", lChild.EarlyLog);
+                Click("Close");
+                Ends(lChild);
+            }
+
+            Sql(lIni, "DELETE FROM Settings WHERE SettingName = 'Version'");
+            AddUser(lIni);
+            AddUser(lIni, "support", "hilfe", 1);
+            using (var lChild = new Child(lIni))
+            {
+                using (new Hold("ctrl"))
+                {
+                    Assert.NotNull(WaitWindow("Login"));
+                }
+                Thread.Sleep(500);
+                // The user name field lies 48 pixels above the login button.
+                XDo($"mousemove --window {WaitWindow("Login")} 150 5 mousemove_relative -- 0 -48 click 1");
+                Assert.Equal(GartetixConstant.GartetixBlue.ToArgb(), ColourAtPointer().ToArgb());
+                XDo("type --delay 30 anna");
+                XDo("key Tab");
+                XDo("type --delay 30 geheim");
+                XDo("key Return");
+                Thread.Sleep(1500);
+                Assert.NotNull(WaitWindow("Login", 1));
+                XDo("key shift+Tab ctrl+a BackSpace");
+                XDo("type --delay 30 support");
+                XDo("key Tab ctrl+a BackSpace");
+                XDo("type --delay 30 hilfe");
+                XDo("key Return");
+                Assert.NotNull(WaitWindow("Error"));
+                Click("OK");
+                Ends(lChild);
+                Assert.Contains("Gartetix-Support Login activated", lChild.EarlyLog);
+                Assert.DoesNotContain("User anna logged in", lChild.EarlyLog);
+                Assert.Contains("User support logged in", lChild.EarlyLog);
+            }
+        }
+
+        // Single sign-on (Security/General/SettingAdminLoginType = 1): the user named like the
+        // Windows user logs in without the panel; with no such user the code's message ends the start.
+        [Theory]
+        [InlineData(true, "Error")]
+        [InlineData(false, "Notice")]
+        public void Start_SingleSignOn_LogsInWindowsUserWithoutPanel(bool aUserExists, string aWindow)
+        {
+            string lIni = TestIni.New();
+            TestIni.CreateDatabase(lIni);
+            AddSetting(lIni, "Security", "General", "SettingAdminLoginType", "1");
+            if (aUserExists)
+            {
+                AddUser(lIni, Environment.UserName);
+            }
+            using (var lChild = new Child(lIni))
+            {
+                Assert.NotNull(WaitWindow(aWindow));
+                Assert.Null(WaitWindow("Login", 0));
+                Click("OK");
+                Ends(lChild);
+                string lLog = lChild.EarlyLog + Read(Directory.GetFiles(Path.Combine(lIni, "Log")).Single());
+                Assert.Contains(aUserExists ? $"Windows user {Environment.UserName} logged in" : "Launch Error: Login Failed", lLog);
             }
         }
 

@@ -1,67 +1,56 @@
 // Stand-in for WPF's System.Windows.Input.Keyboard (PresentationCore), written from its callers in src/.
-// It answers from the Windows Forms key state. Key is WPF's own enum from WindowsBase, which Mono has.
-using System.Collections.Generic;
-using System.Windows.Forms;
+// It answers from the key map of the X display the program runs on (libX11's XQueryKeymap), so a key
+// held before the call counts. Key is WPF's own enum from WindowsBase, which Mono has.
+using System.Runtime.InteropServices;
 
 namespace System.Windows.Input
 {
     public static class Keyboard
     {
-        private static readonly KeyStateFilter _keyState = new KeyStateFilter();
-
-        // Keys are seen from the first call on, through the key messages of the application's message loop.
-        static Keyboard()
-        {
-            Application.AddMessageFilter(_keyState);
-        }
+        private static readonly object _lock = new object();
+        private static IntPtr _display;
 
         public static bool IsKeyDown(Key aKey)
         {
+            int lKeySym;
             switch (aKey)
             {
                 case Key.LeftAlt:
-                    return (Control.ModifierKeys & Keys.Alt) == Keys.Alt;
+                    lKeySym = 0xffe9; // XK_Alt_L
+                    break;
                 case Key.LeftCtrl:
-                    return (Control.ModifierKeys & Keys.Control) == Keys.Control;
+                    lKeySym = 0xffe3; // XK_Control_L
+                    break;
                 case Key.V:
-                    return _keyState.IsDown(Keys.V);
+                    lKeySym = 0x76; // XK_v
+                    break;
                 default:
                     return false;
             }
-        }
-
-        private class KeyStateFilter : IMessageFilter
-        {
-            private const int WM_KEYDOWN = 0x100;
-            private const int WM_KEYUP = 0x101;
-            private const int WM_SYSKEYDOWN = 0x104;
-            private const int WM_SYSKEYUP = 0x105;
-            private readonly HashSet<Keys> _down = new HashSet<Keys>();
-
-            public bool IsDown(Keys aKey)
+            lock (_lock)
             {
-                lock (_down)
+                if (_display == IntPtr.Zero)
                 {
-                    return _down.Contains(aKey);
-                }
-            }
-
-            public bool PreFilterMessage(ref Message m)
-            {
-                Keys lKey = (Keys)((int)m.WParam.ToInt64() & (int)Keys.KeyCode);
-                lock (_down)
-                {
-                    if (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN)
+                    _display = XOpenDisplay(IntPtr.Zero);
+                    if (_display == IntPtr.Zero)
                     {
-                        _down.Add(lKey);
-                    }
-                    else if (m.Msg == WM_KEYUP || m.Msg == WM_SYSKEYUP)
-                    {
-                        _down.Remove(lKey);
+                        return false;
                     }
                 }
-                return false;
+                byte lKeyCode = XKeysymToKeycode(_display, (IntPtr)lKeySym);
+                var lKeys = new byte[32];
+                XQueryKeymap(_display, lKeys);
+                return lKeyCode != 0 && (lKeys[lKeyCode / 8] & (1 << (lKeyCode % 8))) != 0;
             }
         }
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr aName);
+
+        [DllImport("libX11")]
+        private static extern byte XKeysymToKeycode(IntPtr aDisplay, IntPtr aKeySym);
+
+        [DllImport("libX11")]
+        private static extern int XQueryKeymap(IntPtr aDisplay, byte[] aKeys);
     }
 }
