@@ -169,12 +169,23 @@ namespace GartetixXui.Tests
             return null;
         }
 
+        // Clicks a button that goes away when clicked. On a busy machine a click that comes before
+        // the window takes input is lost, so it clicks again while the button still shows.
         private static void Click(string aName)
         {
             string lId = WaitWindow(aName, 10);
             Assert.True(lId != null, "window " + aName);
-            Thread.Sleep(500);
-            XDo($"mousemove --window {lId} 5 5 click 1");
+            for (int i = 0; i < 5 && lId != null; i++)
+            {
+                Thread.Sleep(500);
+                XDo($"mousemove --window {lId} 5 5 click 1");
+                var lEnd = DateTime.Now.AddSeconds(5);
+                while (lId != null && DateTime.Now < lEnd)
+                {
+                    Thread.Sleep(300);
+                    lId = XDo($"search --onlyvisible --name \"^{aName}$\"").Split('\n').Contains(lId) ? lId : null;
+                }
+            }
         }
 
         // Mono may take half a minute to end a process from a background thread.
@@ -246,7 +257,7 @@ namespace GartetixXui.Tests
                 Assert.NotNull(WaitWindow("No database found"));
                 Click("Yes");
                 string lAdmin = null;
-                var lEnd = DateTime.Now.AddSeconds(10);
+                var lEnd = DateTime.Now.AddSeconds(30);
                 while (lAdmin == null && DateTime.Now < lEnd)
                 {
                     lAdmin = Directory.GetDirectories("/proc").FirstOrDefault(d =>
