@@ -390,11 +390,12 @@ namespace Gartetix.GartetixX.StartUp
             PointF[] points = new PointF[3] { aP1, aP2, aP3 };
 
             //draw filled triangle
-            Brush lBrush = new SolidBrush(Color.FromArgb(91, 84 + (int)(aP3.Y / 5), 117 + (int)(aP3.Y / 3)));
+            // The colour lightens downwards, each channel up to 255.
+            Brush lBrush = new SolidBrush(Color.FromArgb(91, Math.Min(255, 84 + (int)(aP3.Y / 5)), Math.Min(255, 117 + (int)(aP3.Y / 3))));
             _renderSpace.FillPolygon(lBrush, points);
 
             //draw border triangle
-            Pen p = new Pen(Color.FromArgb(107, 100 + (int)(aP3.Y / 5), 133 + (int)(aP3.Y / 3)), 1.0f);
+            Pen p = new Pen(Color.FromArgb(107, Math.Min(255, 100 + (int)(aP3.Y / 5)), Math.Min(255, 133 + (int)(aP3.Y / 3))), 1.0f);
             _renderSpace.DrawPolygon(p, points);
             p.Dispose();
             lBrush.Dispose();
@@ -593,9 +594,9 @@ namespace Gartetix.GartetixX.StartUp
                 // above or below the centre.
                 Vector2 v1 = new Vector2(-(lFormCenter.X - lMousePos.X), Math.Abs(-(lFormCenter.Y - lMousePos.Y)));
                 // Measured from the left direction: 0 for mouse to the left, 90 straight above or
-                // below, 180 to the right. A mouse exactly on the centre gives 0/0, so the result
-                // is NaN.
-                float lSunAngle = AngleBetween(v1.X, v1.Y, -1, 0);
+                // below, 180 to the right. A mouse exactly on the centre has no direction and
+                // counts as straight above.
+                float lSunAngle = v1 == Vector2.Zero ? 90 : AngleBetween(v1.X, v1.Y, -1, 0);
                 Color lNightColor = Color.FromArgb(66, 113, 203);
                 Color lDayColor = Color.FromArgb(255, 247, 226);
                 Color lSunsetColor = Color.FromArgb(163, 125, 138);

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -23,7 +24,8 @@ namespace GartetixXui.Tests
             Color lBack = Color.FromArgb(46, 46, 49);
             using (var lForm = new Form())
             {
-                var lPicture = new PictureEdit { Width = 300, Height = 300 };
+                // Large enough that the lower facets' colour would pass 255 if not held there.
+                var lPicture = new PictureEdit { Width = 500, Height = 500 };
                 lForm.Controls.Add(lPicture);
                 lForm.Show();
                 using (var lRender = new LogoRender(lPicture, aMode, lBack))
@@ -34,20 +36,34 @@ namespace GartetixXui.Tests
                     }
 
                     var lImage = (Bitmap)lPicture.Image;
-                    int lBlue = 0;
-                    for (int x = 0; x < lImage.Width; x += 3)
+                    int Count(Func<Color, bool> aIs)
                     {
-                        for (int y = 0; y < lImage.Height; y += 3)
+                        int lCount = 0;
+                        for (int x = 0; x < lImage.Width; x += 3)
                         {
-                            Color lPixel = lImage.GetPixel(x, y);
-                            if (lPixel.B > lPixel.R + 40)
+                            for (int y = 0; y < lImage.Height; y += 3)
                             {
-                                lBlue++;
+                                if (aIs(lImage.GetPixel(x, y)))
+                                {
+                                    lCount++;
+                                }
                             }
                         }
+                        return lCount;
                     }
                     // The blue facets of the X cover a good part of the picture.
+                    int lBlue = Count(p => p.B > p.R + 40);
                     Assert.True(lBlue > 500, "blue pixels: " + lBlue);
+
+                    // Day mode of the 3D modes with the pointer right on the logo's centre: the sun
+                    // stands straight above, and the facets take the warm day colour.
+                    if (aMode == LogoRenderMode.Render3D || aMode == LogoRenderMode.Render3DMoving)
+                    {
+                        Cursor.Position = new Point(lForm.Left + lPicture.Left + lPicture.Width / 2, lForm.Top + lPicture.Top + lPicture.Height / 2);
+                        Assert.True(lRender.DrawLogo(true));
+                        int lWarm = Count(p => p.R > p.B + 20 && p.R > 150);
+                        Assert.True(lWarm > 500, "warm pixels: " + lWarm);
+                    }
                 }
             }
         }
