@@ -32,6 +32,7 @@ public static class ImportExcel
 		// The file is opened exclusively and then closed again. If any other process holds it
 		// open, this fails and the import reports an open error.
 		_excelFileIsClosed = TryToCloseFile(fileName);
+		_userAbort = false;
 		if (_excelFileIsClosed == true)
 		{
 			using (var document = SpreadsheetDocument.Open(fileName, true))
@@ -57,8 +58,8 @@ public static class ImportExcel
 			{
 				Task.Factory.StartNew(() =>
 				{
-					// The flag is static and is set only after Show returns. A cancel from an
-					// earlier call can therefore still suppress this import.
+					// The flag is reset on entry and set only after Show returns, so only a
+					// cancel of this call before the task runs suppresses the import.
 					if (!_userAbort)
 					{
 						try
@@ -134,11 +135,9 @@ public static class ImportExcel
 											}
 										}
 
-										// Column position comes only from the first character of
-										// the cell reference minus 'A' (65), so "A5" gives 0 and
-										// "C5" gives 2. A two-letter column such as "AB5" maps to
-										// the same slot as "A5".
-										var counter = Convert.ToInt32(c.CellReference.ToString().ToCharArray().First() - 65);
+										// Column position comes from the letters of the cell
+										// reference, so "A5" gives 0, "C5" gives 2 and "AB5" 27.
+										var counter = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
 										while (tempRows.Count < counter)
                                         {
 											tempRows.Add("");
@@ -161,6 +160,7 @@ public static class ImportExcel
 						catch (Exception ex)
 						{
 							ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, "ReadAsDataTableXlsx(string fileName)", ex.Message, null);
+							dataTable = null;
 						}
 					}
 				}).ContinueWith(prevTask =>
@@ -194,7 +194,7 @@ public static class ImportExcel
 		{
 			return new Tuple<IOmessages, DataTable>(IOmessages.USER_ABORT, null);
 		}
-		return new Tuple<IOmessages, DataTable>(IOmessages.PROCESS_COMPLETED, dataTable);
+		return new Tuple<IOmessages, DataTable>(dataTable == null ? IOmessages.IO_ERROR_READ_FILE : IOmessages.PROCESS_COMPLETED, dataTable);
 	}
 
 	public static Tuple<IOmessages, DataTable> ReadAsDataTableXls(string fileName)
@@ -207,6 +207,7 @@ public static class ImportExcel
 		DataTable dataTable = new DataTable();
 		var nRows = 0;
 		_excelFileIsClosed = TryToCloseFile(fileName);
+		_userAbort = false;
 		if (_excelFileIsClosed == true)
 		{
 			using (FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read))
@@ -278,6 +279,7 @@ public static class ImportExcel
 					catch (Exception ex)
 					{
 						ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, "ReadAsDataTableXls(string fileName)", ex.Message, ex);
+						dataTable = null;
 						
 						// The dialog is hidden here as well, and the continuation hides it again
 						// after this task returns.
@@ -313,7 +315,7 @@ public static class ImportExcel
 		{
 			return new Tuple<IOmessages, DataTable>(IOmessages.USER_ABORT, null);
 		}
-		return new Tuple<IOmessages, DataTable>(IOmessages.PROCESS_COMPLETED, dataTable);
+		return new Tuple<IOmessages, DataTable>(dataTable == null ? IOmessages.IO_ERROR_READ_FILE : IOmessages.PROCESS_COMPLETED, dataTable);
 	
 	}
 
@@ -338,8 +340,8 @@ public static class ImportExcel
 	}
 
 	/// <summary>
-	/// Every row is padded to maxCol. Rows already wider than the header row make Rows.Add throw,
-	/// because the table has only as many columns as the first row.
+	/// Every row is padded to maxCol, and the table gets maxCol columns: the header row names the
+	/// first ones.
 	/// </summary>
 	private static DataTable ConvertListListStringToDataTable(List<List<string>> totalRows, int maxCol)
 	{
@@ -349,6 +351,8 @@ public static class ImportExcel
 		{
 			data.Columns.Add(column);
 		}
+		while (data.Columns.Count < maxCol)
+			data.Columns.Add();
 
 		foreach (var r in totalRows)
 		{
@@ -380,6 +384,7 @@ public static class ImportExcel
 		DataTable dataTable = new DataTable();
 		var nRows = 0;
 		_excelFileIsClosed = TryToCloseFile(fileName);
+		_userAbort = false;
 		if (_excelFileIsClosed == true)
 		{
 			using (var document = SpreadsheetDocument.Open(fileName, true))
@@ -399,8 +404,8 @@ public static class ImportExcel
 		if (_excelFileIsClosed == true && nRows > 0)
 		{
 
-			// The shared abort flag left by a previous cancelled dialog makes this fall through to
-			// GENERIC_ERROR.
+			// The shared abort flag is reset on entry, so a cancelled dialog of an earlier import
+			// does not stop this one.
 			if (!_userAbort)
 			{
 				try
@@ -467,7 +472,7 @@ public static class ImportExcel
 									}
 								}
 
-								var counter = Convert.ToInt32(c.CellReference.ToString().ToCharArray().First() - 65);
+								var counter = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
 								while (tempRows.Count < counter)
 								{
 									tempRows.Add("");

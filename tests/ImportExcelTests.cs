@@ -16,7 +16,7 @@ using Xunit;
 
 namespace GartetixXui.Tests
 {
-    /// <summary>Writes a first sheet with the given rows (null = row left out) as .xlsx or .xls.</summary>
+    /// <summary>Writes a first sheet with the given rows (null = row or cell left out) as .xlsx or .xls.</summary>
     internal static class TestSheet
     {
         public static string Write(string aFile, params string[][] aRows)
@@ -42,7 +42,8 @@ namespace GartetixXui.Tests
                     var lRow = new Row { RowIndex = (uint)(r + 1) };
                     for (int c = 0; c < aRows[r].Length; c++)
                     {
-                        string lRef = (char)('A' + c) + (r + 1).ToString();
+                        if (aRows[r][c] == null) continue;
+                        string lRef = (c < 26 ? "" : ((char)('A' + c / 26 - 1)).ToString()) + (char)('A' + c % 26) + (r + 1);
                         if (int.TryParse(aRows[r][c], out _))
                         {
                             lRow.Append(new Cell { CellReference = lRef, CellValue = new CellValue(aRows[r][c]) });
@@ -70,6 +71,7 @@ namespace GartetixXui.Tests
                 var lRow = lSheet.CreateRow(r);
                 for (int c = 0; c < aRows[r].Length; c++)
                 {
+                    if (aRows[r][c] == null) continue;
                     if (double.TryParse(aRows[r][c], out double lNumber)) lRow.CreateCell(c).SetCellValue(lNumber);
                     else lRow.CreateCell(c).SetCellValue(aRows[r][c]);
                 }
@@ -90,6 +92,12 @@ namespace GartetixXui.Tests
             public UiContext() { _control.CreateControl(); }
             public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
             public override void Send(SendOrPostCallback d, object state) => _control.Invoke(d, state);
+        }
+
+        /// <summary>Drops posted calls, so the reading's own Hide does not close the dialog before the cancel.</summary>
+        private class NoPostContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { }
         }
 
         /// <summary>Runs the call on a new UI thread with a Windows Forms synchronization context, as the program does.</summary>
@@ -118,11 +126,17 @@ namespace GartetixXui.Tests
         [InlineData(".xls")]
         public void ReadsFirstSheetThroughProgressDialog(string aExtension)
         {
+            // The last row is wider than the header row and has a cell in column AB after a gap.
+            object[] Wide(params string[] aCells) => aCells.Concat(Enumerable.Repeat("", 28 - aCells.Length)).ToArray<object>();
+            string[] lWide = new string[28];
+            lWide[0] = "13";
+            lWide[27] = "AB";
             string lFile = TestSheet.Write(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + aExtension),
                 new[] { "Nummer", "Gewerk", "Notiz" },
                 null,
                 new[] { "4711", "Elektro" },
-                new[] { "12", "Sanitär", "x" });
+                new[] { "12", "Sanitär", "x" },
+                lWide);
             bool lDialogShown = false;
             var lDialog = typeof(MessageProgress).GetField("_form", BindingFlags.NonPublic | BindingFlags.Static);
             Func<Tuple<IOmessages, DataTable>> lCall = () =>
@@ -139,12 +153,19 @@ namespace GartetixXui.Tests
 
             Assert.Equal(IOmessages.PROCESS_COMPLETED, lResult.Item1);
             DataTable lTable = lResult.Item2;
-            Assert.Equal(new[] { "Nummer", "Gewerk", "Notiz" }, lTable.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(4, lTable.Rows.Count);
-            Assert.Equal(new object[] { "", "", "" }, lTable.Rows[1].ItemArray);
-            Assert.Equal(new object[] { "4711", "Elektro", "" }, lTable.Rows[2].ItemArray);
-            Assert.Equal(new object[] { "12", "Sanitär", "x" }, lTable.Rows[3].ItemArray);
+            Assert.Equal(new[] { "Nummer", "Gewerk", "Notiz" }, lTable.Columns.Cast<DataColumn>().Take(3).Select(c => c.ColumnName));
+            Assert.Equal(28, lTable.Columns.Count);
+            Assert.Equal(5, lTable.Rows.Count);
+            Assert.Equal(Wide(), lTable.Rows[1].ItemArray);
+            Assert.Equal(Wide("4711", "Elektro"), lTable.Rows[2].ItemArray);
+            Assert.Equal(Wide("12", "Sanitär", "x"), lTable.Rows[3].ItemArray);
+            Assert.Equal(Wide("13").Take(27).Append("AB"), lTable.Rows[4].ItemArray);
             Assert.True(lDialogShown, "no progress dialog was shown");
+
+            // The reader without dialog, which the trades import uses, gives the same table.
+            var lNoTask = aExtension == ".xls" ? ImportExcel.ReadAsDataTableXlsNoTask(lFile) : ImportExcel.ReadAsDataTableXlsxNoTask(lFile);
+            Assert.Equal(IOmessages.PROCESS_COMPLETED, lNoTask.Item1);
+            Assert.Equal(lTable.Rows.Cast<DataRow>().Select(r => r.ItemArray), lNoTask.Item2.Rows.Cast<DataRow>().Select(r => r.ItemArray));
         }
 
         [Theory]
@@ -154,12 +175,15 @@ namespace GartetixXui.Tests
         [InlineData(".xls", "missing", IOmessages.IO_ERROR_OPEN_FILE)]
         [InlineData(".xlsx", "empty", IOmessages.FILE_NOT_EXCEL)]
         [InlineData(".xls", "empty", IOmessages.FILE_NOT_EXCEL)]
-        public void UnreadableOrEmptyFileGivesErrorWithoutDialog(string aExtension, string aCase, IOmessages aExpected)
+        [InlineData(".xlsx", "twice", IOmessages.IO_ERROR_READ_FILE)]
+        [InlineData(".xls", "twice", IOmessages.IO_ERROR_READ_FILE)]
+        public void UnreadableEmptyOrBadFileGivesError(string aExtension, string aCase, IOmessages aExpected)
         {
             string lFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + aExtension);
             if (aCase != "missing")
             {
-                TestSheet.Write(lFile, aCase == "empty" ? new string[0][] : new[] { new[] { "Nummer" }, new[] { "1" } });
+                // "twice": a header name twice, which the table cannot take.
+                TestSheet.Write(lFile, aCase == "empty" ? new string[0][] : aCase == "twice" ? new[] { new[] { "Gewerk", "Gewerk" } } : new[] { new[] { "Nummer" }, new[] { "1" } });
             }
             using (aCase == "locked" ? File.Open(lFile, FileMode.Open, FileAccess.Read, FileShare.Read) : null)
             {
@@ -168,6 +192,44 @@ namespace GartetixXui.Tests
                 Assert.Equal(aExpected, lResult.Item1);
                 Assert.Null(lResult.Item2);
             }
+        }
+
+        // A cancelled import stops neither the next one nor a read without dialog.
+        [Theory]
+        [InlineData(".xlsx")]
+        [InlineData(".xls")]
+        public void CancelledImportLeavesLaterReadsAlone(string aExtension)
+        {
+            string lFile = TestSheet.Write(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + aExtension), new[] { "Nummer" }, new[] { "1" });
+            var lDialog = typeof(MessageProgress).GetField("_form", BindingFlags.NonPublic | BindingFlags.Static);
+            Func<Tuple<IOmessages, DataTable>> lRead = () => aExtension == ".xls" ? ImportExcel.ReadAsDataTableXls(lFile) : ImportExcel.ReadAsDataTableXlsx(lFile);
+            Func<Tuple<IOmessages, DataTable>> lCancel = () =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new NoPostContext());
+                var lTimer = new System.Windows.Forms.Timer { Interval = 1 };
+                lTimer.Tick += (s, e) =>
+                {
+                    if (lDialog.GetValue(null) is Form lForm && lForm.Visible)
+                    {
+                        lForm.DialogResult = DialogResult.Cancel;
+                    }
+                };
+                lTimer.Start();
+                var lResult = lRead();
+                lTimer.Dispose();
+                // The cancelled import's reading may still hold the file for a moment.
+                SpinWait.SpinUntil(() => { try { File.Open(lFile, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose(); return true; } catch (IOException) { return false; } }, 5000);
+                return lResult;
+            };
+
+            Assert.Equal(IOmessages.USER_ABORT, OnUiThread(lCancel).Item1);
+            var lNext = OnUiThread(lRead);
+            Assert.Equal(IOmessages.PROCESS_COMPLETED, lNext.Item1);
+            Assert.Equal(2, lNext.Item2.Rows.Count);
+
+            Assert.Equal(IOmessages.USER_ABORT, OnUiThread(lCancel).Item1);
+            var lNoTask = aExtension == ".xls" ? ImportExcel.ReadAsDataTableXlsNoTask(lFile) : ImportExcel.ReadAsDataTableXlsxNoTask(lFile);
+            Assert.Equal(IOmessages.PROCESS_COMPLETED, lNoTask.Item1);
         }
     }
 }
