@@ -430,9 +430,9 @@ namespace Gartetix.GartetixX.StartUp
                             lDuplicateTradesForm.SetListBoxContent = lDuplicateItems;
                             lDuplicateTradesForm.ShowDialog(_startUpUi);
                             lDuplicateTradesForm.Dispose();
-                            // An abort is raised straight to subscribers, but _launchState stays
-                            // Done. BackgroundWorkDone then raises LaunchStateUpdated a second
-                            // time with Done.
+                            // The abort is raised straight to subscribers, and BackgroundWorkDone
+                            // then ends the process.
+                            _launchState = LaunchState.Abort;
                             LaunchStateUpdated?.Invoke("StartUp.Launcher.Init", new LaunchStateEventArgs(LaunchState.Abort));
                             return;
                         }
@@ -455,6 +455,7 @@ namespace Gartetix.GartetixX.StartUp
             {
                 Log.ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, ErrorLogLevel.Error, "StartUp.DoObterexSync", ex);
                 Log.ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, this, "Launch Error: Obterex Sync Exception", null);
+                _launchState = LaunchState.Abort;
                 LaunchStateUpdated?.Invoke("StartUp.Launcher.Init", new LaunchStateEventArgs(LaunchState.Abort));
             }
         }
@@ -1640,14 +1641,13 @@ namespace Gartetix.GartetixX.StartUp
                     var lLoginTypeSetting = lEntities.Settings.FirstOrDefault(s => s.SettingCategory == "Security"
                                                                                    && s.SettingGroup == "General"
                                                                                    && s.SettingName == "SettingAdminLoginType");
-                    // A missing or unparsable login type is replaced by WindowsLoginOnly, and a
-                    // new row with value "0" is saved. An existing unparsable row stays and a
-                    // second row is added.
+                    // A missing or unparsable login type is replaced by WindowsLoginOnly, and the
+                    // row, new or existing, is saved with value "0".
                     if (lLoginTypeSetting is null || (lLoginTypeSetting is not null && Enum.TryParse(lLoginTypeSetting.Value, out lLoginType) == false))
                     {
                         lLoginType = LoginType.WindowsLoginOnly;
 
-                        lLoginTypeSetting = new Setting();
+                        lLoginTypeSetting ??= lEntities.Settings.Add(new Setting());
                         lLoginTypeSetting.AdminSetting = true;
                         lLoginTypeSetting.isVisibleLaptop = false;
                         lLoginTypeSetting.isVisibleCollab = false;
@@ -1655,7 +1655,6 @@ namespace Gartetix.GartetixX.StartUp
                         lLoginTypeSetting.SettingGroup = "General";
                         lLoginTypeSetting.SettingName = "SettingAdminLoginType";
                         lLoginTypeSetting.Value = "0";
-                        lEntities.Settings.Add(lLoginTypeSetting);
                         lEntities.SaveChanges();
                     }
 
@@ -1696,15 +1695,16 @@ namespace Gartetix.GartetixX.StartUp
                         case LoginType.WindowsSingleSignOn:
                             Status_Login lStatusLogin = default;
                             LoginManager.LoginWindowsSingleSignOn(RightsManager.UserEnvironment, lEntities, _applicationFamilyType, null, ref lStatusLogin);
-                            // Lockout, missing-password and wrong-password results leave
-                            // lReturnValue true, so the launch continues.
                             switch (lStatusLogin)
                             {
                                 case Status_Login.UserNameOrMachineLockedOut:
+                                    lReturnValue = false;
                                     break;
                                 case Status_Login.NoPasswordEnterd:
+                                    lReturnValue = false;
                                     break;
                                 case Status_Login.PasswordInvalid:
+                                    lReturnValue = false;
                                     break;
                                 case Status_Login.UserNotFound:
                                     MessageDialog.Show(ProLocalization.resMan.GetString("StartupForm_LoginSSOUserNotFound"), ProLocalization.resManError.GetString("Notice"), MessageBoxButtons.OK, MessageDialogIcon.Warning);

@@ -1,5 +1,6 @@
 using Gartetix.GartetixX.Data;
 using Gartetix.GartetixX.Localization;
+using Gartetix.GartetixX.Log;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -100,10 +101,11 @@ namespace Gartetix.GartetixX.StartUp
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // A failure during the duplicate check is reported as null, not as a list.
-                        // Callers cannot tell it apart from an unreadable file.
+                        // A failure during the duplicate check is reported as null, not as a list,
+                        // and its cause is logged.
+                        ErrorLogger.StaticLogger.Log(ErrorLogLevel.Error, "ObterexFunctionsSync.DoSync", "Duplicate check failed.", ex);
                         return null;
                     }
 
@@ -141,6 +143,7 @@ namespace Gartetix.GartetixX.StartUp
                     prevContactID = "";
 
                     Company tempComp = null;
+                    Dictionary<string, Company> metComps = new Dictionary<string, Company>();
 
                     foreach (DataRow row in fr.Item2.Rows)
                     {
@@ -153,20 +156,22 @@ namespace Gartetix.GartetixX.StartUp
                         //if it is new company,
                         if (excelObterexFunctionNumber != prevContactID)
                         {
-                            // The lookup uses the post box number, which is cleared further down
-                            // once the company is handled. A company that appears again after
-                            // another company is therefore no longer found by number.
-                            if (useMandatoryID)
+                            // The post box number is cleared further down once the company is
+                            // handled, so a company that appears again after another company is
+                            // taken from those met in this import, and keeps the links it got.
+                            // A number that finds no company, blank included, gives none.
+                            bool metBefore = metComps.TryGetValue(excelObterexFunctionNumber, out tempComp);
+                            if (useMandatoryID && !metBefore && !string.IsNullOrWhiteSpace(excelObterexFunctionNumber))
                             {
                                 tempComp = entities.Companies.Where(c => c.CompanyPostBoxNumber == excelObterexFunctionNumber).Include("CompanyFunctions.Function").Include(c => c.CompanyAttributeValues).FirstOrDefault();
                             }
-                            else if (int.TryParse(excelObterexFunctionNumber, out excelObterexFunctionNumberAsInt))
+                            else if (!metBefore && int.TryParse(excelObterexFunctionNumber, out excelObterexFunctionNumberAsInt))
                             {
                                 tempComp = entities.Companies.Where(c => c.CompanyID == excelObterexFunctionNumberAsInt).Include("CompanyFunctions.Function").Include(c => c.CompanyAttributeValues).FirstOrDefault();
                             }
 
                             //delete obterex functions from the company's collection
-                            if (tempComp != null && functionsMode == ExcelGewerkeImport.Replace)
+                            if (tempComp != null && functionsMode == ExcelGewerkeImport.Replace && !metBefore)
                             {
                                 // The deletions are saved before the collection is cleared. The
                                 // linked functions are then gone in the database as well as in
@@ -174,6 +179,10 @@ namespace Gartetix.GartetixX.StartUp
                                 XControllerDelete.DeleteEntities(RightsManager.UserEnvironment, tempComp.CompanyFunctions, entities, true, false);
                                 entities.SaveChanges();
                                 tempComp.CompanyFunctions.Clear();
+                            }
+                            if (tempComp != null)
+                            {
+                                metComps[excelObterexFunctionNumber] = tempComp;
                             }
                         }
 

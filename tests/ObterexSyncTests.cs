@@ -54,12 +54,14 @@ namespace GartetixXui.Tests
         {
             var lOld = new Function { FunctionShort = "Alt", FunctionLong = "Alt", FunctionType = FunctionType.custom, CreationDate = DateTime.Now };
             CreateDatabase(NewCompany("Alpha", "100", lOld), NewCompany("Beta", "200"), NewCompany("Gamma", "300", lOld), NewCompany("Delta", "x9"));
+            // Alpha's rows are not next to each other, and one row has no number.
             string lFile = TestSheet.Write(NewFile(aExtension),
                 new[] { "Nummer", "Gewerk" },
                 new[] { "Kennung", "Gewerkname" },
                 new[] { "100", "Elektro" },
-                new[] { "100", "Sanitär" },
                 new[] { "200", "Elektro" },
+                new[] { "100", "Sanitär" },
+                new[] { "", "Maler" },
                 new[] { "999", "Maler" });
 
             List<string> lDuplicates;
@@ -102,8 +104,8 @@ namespace GartetixXui.Tests
         {
             var lElektro = new Function { FunctionShort = "Elektro", FunctionType = FunctionType.standard, CreationDate = DateTime.Now };
             var lMaler = new Function { FunctionShort = "Maler", FunctionType = FunctionType.standard, CreationDate = DateTime.Now };
-            Company lFirst = NewCompany("Erste", "4711"), lSecond = NewCompany("Zweite", "4711");
-            CreateDatabase(lFirst, lSecond, NewCompany("Dritte", "12"));
+            Company lFirst = NewCompany("Erste", "4711"), lSecond = NewCompany("Zweite", "4711"), lThird = NewCompany("Dritte", "12");
+            CreateDatabase(lFirst, lSecond, lThird);
             using (var lEntities = CurrentState.GetDefaultEntities())
             {
                 lEntities.Functions.AddRange(new[] { lElektro, lMaler });
@@ -113,7 +115,9 @@ namespace GartetixXui.Tests
                 new[] { "ID", "Gewerk" },
                 new[] { lSecond.CompanyID.ToString(), lMaler.FunctionID.ToString() },
                 new[] { lSecond.CompanyID.ToString(), lElektro.FunctionID.ToString() },
-                new[] { "12", "Elektro" });
+                new[] { "12", "Elektro" },
+                new[] { lThird.CompanyID.ToString(), lElektro.FunctionID.ToString() },
+                new[] { "", lMaler.FunctionID.ToString() });
 
             using (var lStartUp = new StartupForm(GartetixApplicationFamily.GartetixX))
             {
@@ -132,7 +136,8 @@ namespace GartetixXui.Tests
             {
                 Assert.Equal("Maler*,Elektro", string.Join(",", lEntities.CompanyFunctions.Include(f => f.Function).Where(f => f.CompanyID == lSecond.CompanyID)
                     .OrderBy(f => f.CompanyFunctionID).ToList().Select(f => f.FunctionShort + (f.IsDefault ? "*" : ""))));
-                Assert.Equal(2, lEntities.CompanyFunctions.Count());
+                // The row with no company number adds nothing to the company above it.
+                Assert.Equal(new Dictionary<string, string> { ["Erste"] = "", ["Zweite"] = "Elektro,Maler*", ["Dritte"] = "Elektro*" }, Links(lEntities));
                 Assert.Empty(lEntities.Attributes);
                 Assert.Equal(2, lEntities.Companies.Count(c => c.CompanyPostBoxNumber == "4711"));
             }
@@ -190,6 +195,8 @@ namespace GartetixXui.Tests
                 Assert.Equal(new[] { $"PN 4711: [Erste] [ID: {lFirst.CompanyID}]", $"PN 4711: [Zweite] [ID: {lSecond.CompanyID}]" }, lShown);
                 Assert.True(lDone, "the start did not go on after the dialog was closed");
                 Assert.Equal(LaunchState.Abort, Assert.Single(lStates));
+                // So the background work ends the start instead of reporting it done.
+                Assert.Equal(LaunchState.Abort, Field<LaunchState>(lLauncher, "_launchState"));
             }
             finally
             {

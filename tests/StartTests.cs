@@ -49,9 +49,9 @@ namespace GartetixXui.Tests
             Sql(aIni, "INSERT INTO Settings (SettingType, SettingCategory, SettingGroup, SettingName, Value, IsVisible, isVisibleLaptop, isVisibleCollab, AdminSetting, CreationDate, LastModifiedDate) " +
                       $"VALUES (0, '{aCategory}', '{aGroup}', '{aName}', '{aValue}', 0, 0, 0, 0, '2024-01-01', '2024-01-01')");
 
-        private static void AddUser(string aIni, string aName = "anna", string aPassword = "geheim", int aIsSystemUser = 0) =>
+        private static void AddUser(string aIni, string aName = "anna", string aPassword = "geheim", int aIsSystemUser = 0, int aIsActive = 1) =>
             Sql(aIni, "INSERT INTO Users (UserName, FullName, Password, IsDefault, IsActive, IsGroup, IsSystemUser) " +
-                      $"VALUES ('{aName}', 'Anna', '{aPassword}', 0, 1, 0, {aIsSystemUser})");
+                      $"VALUES ('{aName}', 'Anna', '{aPassword}', 0, {aIsActive}, 0, {aIsSystemUser})");
 
         private static T Field<T>(object aObject, string aName) =>
             (T)aObject.GetType().GetField(aName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(aObject);
@@ -351,27 +351,32 @@ namespace GartetixXui.Tests
         }
 
         // Single sign-on (Security/General/SettingAdminLoginType = 1): the user named like the
-        // Windows user logs in without the panel; with no such user the code's message ends the start.
+        // Windows user logs in without the panel; with no such user the code's message ends the start,
+        // and a locked-out (inactive) one ends it before the licence check.
         [Theory]
-        [InlineData(true, "Error")]
-        [InlineData(false, "Notice")]
-        public void Start_SingleSignOn_LogsInWindowsUserWithoutPanel(bool aUserExists, string aWindow)
+        [InlineData(1, "Error")]
+        [InlineData(null, "Notice")]
+        [InlineData(0, null)]
+        public void Start_SingleSignOn_LogsInWindowsUserWithoutPanel(int? aUserActive, string aWindow)
         {
             string lIni = TestIni.New();
             TestIni.CreateDatabase(lIni);
             AddSetting(lIni, "Security", "General", "SettingAdminLoginType", "1");
-            if (aUserExists)
+            if (aUserActive != null)
             {
-                AddUser(lIni, Environment.UserName);
+                AddUser(lIni, Environment.UserName, aIsActive: aUserActive.Value);
             }
             using (var lChild = new Child(lIni))
             {
-                Assert.NotNull(WaitWindow(aWindow));
-                Assert.Null(WaitWindow("Login", 0));
-                Click("OK");
+                if (aWindow != null)
+                {
+                    Assert.NotNull(WaitWindow(aWindow));
+                    Assert.Null(WaitWindow("Login", 0));
+                    Click("OK");
+                }
                 Ends(lChild);
                 string lLog = lChild.EarlyLog + Read(Directory.GetFiles(Path.Combine(lIni, "Log")).Single());
-                Assert.Contains(aUserExists ? $"Windows user {Environment.UserName} logged in" : "Launch Error: Login Failed", lLog);
+                Assert.Contains(aUserActive == 1 ? $"Windows user {Environment.UserName} logged in" : "Launch Error: Login Failed", lLog);
             }
         }
 
