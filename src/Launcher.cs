@@ -55,7 +55,7 @@ namespace Gartetix.GartetixX.StartUp
 
         private BackgroundWorker _bgndWorker = new BackgroundWorker();
         private StartupForm _startUpUi;
-        private DateTime _StartUp = DateTime.Now;
+        private DateTime _startUp = DateTime.Now;
         private bool _disposed;
         private Tuple<string, Version> _appVersion = null;
         private Version _appVersionInDatabase;
@@ -73,7 +73,7 @@ namespace Gartetix.GartetixX.StartUp
             _applicationFamilyType = aApplicationFamilyType;
             RightsManager.CurrentApplicationFamily = _applicationFamilyType;
             _startUpUi = new StartupForm(_applicationFamilyType);
-            _StartUp = DateTime.Now;
+            _startUp = DateTime.Now;
         }
 
         public void Init()
@@ -245,7 +245,7 @@ namespace Gartetix.GartetixX.StartUp
                     Log.ErrorLogger.StaticLogger.Log(ErrorLogLevel.Info, this, "Launch: Load Settings", null);
                     // The Any() call forces the settings to load and be cached at this point. The
                     // result itself is not used.
-                    var lSettingsCheck = SettingsManager.Settings.Any();
+                    SettingsManager.Settings.Any();
 
                     // IniTools.CheckParameterComplete() check is done before database has been launched if something is wrong with the connection.
                     if (_applicationFamilyType != GartetixApplicationFamily.GarteTixXtra && _applicationFamilyType != GartetixApplicationFamily.Mob_Smarty && _applicationFamilyType != GartetixApplicationFamily.AdminTools)
@@ -368,13 +368,7 @@ namespace Gartetix.GartetixX.StartUp
                         WorkLogger.Instance.CleanUpOldEntries(lEntities);
                     }
 
-                    var lEditVersionCurrentUserEnvironment = RightsManager.UserEnvironment;
-                    MeasurementPointType mpType = MeasurementPointType.ProgramOpened;
-                    DateTime? lStart = _StartUp;
-                    DateTime? lEnd = null;
-                    var lSubType = MeasurementPointSubType.None;
-                    int? lSubTypeCustomID = null;
-                    XControllerSave.SaveMeasurementPoint(lEditVersionCurrentUserEnvironment, mpType, lStart, lEnd, lSubType, lSubTypeCustomID);
+                    XControllerSave.SaveMeasurementPoint(RightsManager.UserEnvironment, MeasurementPointType.ProgramOpened, _startUp, null, MeasurementPointSubType.None, null);
                 }
 
                 // Runs even when the database type is empty.
@@ -623,14 +617,14 @@ namespace Gartetix.GartetixX.StartUp
             VerifyDatabaseVersionAndMigration();
 
             Log.ErrorLogger.StaticLogger.Log(ErrorLogLevel.Verbose, this, "Get the default datastore by registry settings", null);
-            DataStore ilDataStore = null;
+            DataStore lDataStore = null;
             if (aDataStore != null)
             {
-                ilDataStore = aDataStore;
+                lDataStore = aDataStore;
             }
             else
             {
-                ilDataStore = CurrentState.GetDefaultDataStore(false);
+                lDataStore = CurrentState.GetDefaultDataStore(false);
             }
 
             // Called before the Coop-specific backup, so the state is logged even when Coop is
@@ -709,7 +703,7 @@ namespace Gartetix.GartetixX.StartUp
             try
             {
                 aBackgroundWorker?.ReportProgress(14, ProLocalization.resMan.GetString("StartupCheckDatabaseVersion"));
-                if (ilDataStore.CheckMigrations(ref lMigrationsDeclared, ref lMigrationsAppliedInDatabase, ref lMigrationsMissing) == false)
+                if (lDataStore.CheckMigrations(ref lMigrationsDeclared, ref lMigrationsAppliedInDatabase, ref lMigrationsMissing) == false)
                 {
                     MessageDialog.Show(_startUpUi, ProLocalization.resMan.GetString("NotificProblemInitializingDB"),
                         ProLocalization.resMan.GetString("NotificDatabaseError"), MessageBoxButtons.OK);
@@ -740,7 +734,7 @@ namespace Gartetix.GartetixX.StartUp
                     aBackgroundWorker?.ReportProgress(16, ProLocalization.resMan.GetString("StartupUpdatingDB"));
                 }
 
-                ilDataStore.InitializeDatabase(forceInitialize);
+                lDataStore.InitializeDatabase(forceInitialize);
             }
             catch (Exception ex)
             {
@@ -861,18 +855,18 @@ namespace Gartetix.GartetixX.StartUp
 
                         if (File.Exists(lConStrFile))
                         {
-                            using (StreamReader sr = File.OpenText(lConStrFile))
+                            using (StreamReader lReader = File.OpenText(lConStrFile))
                             {
-                                string s = string.Empty;
-                                string os = string.Empty;
+                                string lLine = string.Empty;
+                                string lEncrypted = string.Empty;
 
-                                while ((s = sr.ReadLine()) != null)
+                                while ((lLine = lReader.ReadLine()) != null)
                                 {
-                                    os = os + s;
+                                    lEncrypted = lEncrypted + lLine;
                                 }
                                 // The ini file content is concatenated without line breaks and
                                 // then decrypted as a single string.
-                                lConStr = Data.DataStore.CleanMsSqlConnectionString(StringCipher.Decrypt(os, CryptoTools.GetConnectionStringPassPhrase()));
+                                lConStr = Data.DataStore.CleanMsSqlConnectionString(StringCipher.Decrypt(lEncrypted, CryptoTools.GetConnectionStringPassPhrase()));
                             }
                         }
 
@@ -1110,7 +1104,7 @@ namespace Gartetix.GartetixX.StartUp
                             {
                                 using (var lCommand = lEntities.Database.Connection.CreateCommand())
                                 {
-                                    if (lCommand.Connection.State != System.Data.ConnectionState.Open)
+                                    if (lCommand.Connection.State != ConnectionState.Open)
                                     {
                                         lCommand.Connection.Open();
                                     }
@@ -1192,7 +1186,7 @@ namespace Gartetix.GartetixX.StartUp
                 {
                     // Keyboard state is read through the startup form's invoke, because WPF
                     // Keyboard queries are made on the UI thread, not on the background worker.
-                    _startUpUi.SynchronizedInvoke((Action)(() =>
+                    _startUpUi.SynchronizedInvoke(() =>
                     {
                         // Holding Left Alt+V during startup skips both version comparisons. It
                         // also forces the running version to be written to the database later in
@@ -1204,7 +1198,7 @@ namespace Gartetix.GartetixX.StartUp
                             ErrorLogger.StaticLogger.Log(ErrorLogLevel.Info, this,
                                 $"Application Version Check SKIPPED by KeyCombination. VersionByDatabase: {_appVersionInDatabase?.ToString() ?? "NULL"} - StartUpVersion: {_appVersion.Item2}");
                         }
-                    }));
+                    });
 
                     if (!_updateVersionInDatabase)
                     {
@@ -1338,15 +1332,15 @@ namespace Gartetix.GartetixX.StartUp
                             if (lUser is null)
                             {
                                 // Inactive user to display ...
-                                var loUser = lEntities.Users.FirstOrDefault(s => s.UserName == lLicenceUsage.GartetixUserName);
-                                if (loUser is not null)
+                                var lInactiveUser = lEntities.Users.FirstOrDefault(s => s.UserName == lLicenceUsage.GartetixUserName);
+                                if (lInactiveUser is not null)
                                 {
                                     // Inactive users are added to lUsers as display-only copies
                                     // whose name holds the full name. A later usage with the same
                                     // user name then matches that copy.
                                     lUser = new User()
                                     {
-                                        UserName = $"{loUser.UserName} ({loUser.FullName})",
+                                        UserName = $"{lInactiveUser.UserName} ({lInactiveUser.FullName})",
                                         FullName = ProLocalization.resMan.GetString("InActiveUser"),
                                     };
                                     lUsers.Add(lUser);
@@ -1474,7 +1468,7 @@ namespace Gartetix.GartetixX.StartUp
                     CheckIfUserIsWebRemoteUser();
                 }
 
-                RightsManager.IsMIGUser = Data.XControllerDataLoad.LoadMigSettings(RightsManager.UserEnvironment, lEntities, out var _TSxOnline, out var _TSxOffline, out var _TSxOffline_LW, out var _Timeout, out var _Reminder_delay, out var _AppCloseOnInactive, out var _StartDateOfMIG, out var _DefaultSubject);
+                RightsManager.IsMIGUser = Data.XControllerDataLoad.LoadMigSettings(RightsManager.UserEnvironment, lEntities, out _, out _, out _, out _, out _, out _, out _, out _);
 
                 RightsManager.IsHostingUserWithOutlook = SettingsManager.GetSettingsValueAsBool("Application", "Application", "PmHostingWithOutlook", false);
                 RightsManager.EnableWebUpload = SettingsManager.GetSettingsValueAsBool("Database", "Storing", "ClipboardUseWebCopyOption", false);
@@ -1616,12 +1610,7 @@ namespace Gartetix.GartetixX.StartUp
         /// </summary>
         private static async void CheckIfUserIsWebRemoteUser()
         {
-            var lTask = Task.Run(() => SystemInfo.CheckOnWebRemoteDesktopPath());
-
-            await lTask;
-
-            // lTask has already been awaited, so Result does not block here.
-            var lCheck = lTask.Result;
+            var lCheck = await Task.Run(() => SystemInfo.CheckOnWebRemoteDesktopPath());
             RightsManager.IsWebRemoteUser = lCheck.Item1;
             if (RightsManager.IsWebRemoteUser)
             {
@@ -1658,7 +1647,7 @@ namespace Gartetix.GartetixX.StartUp
                         lEntities.SaveChanges();
                     }
 
-                    _startUpUi.SynchronizedInvoke((Action)(() =>
+                    _startUpUi.SynchronizedInvoke(() =>
                     {
                         // Holding Left Ctrl at this moment switches to the support login, whatever
                         // login type is configured.
@@ -1667,7 +1656,7 @@ namespace Gartetix.GartetixX.StartUp
                             _startUpUi.SupportLogin = true;
                             lLoginType = LoginType.GarteTixSupportLogin;
                         }
-                    }));
+                    });
 
 
                     switch (lLoginType)
