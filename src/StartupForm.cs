@@ -35,7 +35,7 @@ namespace Gartetix.GartetixX.StartUp
             set {_supportLoginActivated = value;}
         }
 
-        internal event System.EventHandler<LoginEventArgs> LoginHandler;
+        internal event EventHandler<LoginEventArgs> LoginHandler;
 
         public bool SetLoginHandler {
             set
@@ -71,8 +71,8 @@ namespace Gartetix.GartetixX.StartUp
             // Manual replaces the designer's CenterScreen so the form is centred on the primary
             // screen. Example: bounds 0,0,1920,1080 and a 700x440 form give a location of 610,320.
             StartPosition = FormStartPosition.Manual;
-            System.Drawing.Rectangle primaryScreenBounds = Screen.PrimaryScreen.Bounds;
-            Location = new System.Drawing.Point (primaryScreenBounds.Left + ((primaryScreenBounds.Width - Width) / 2), primaryScreenBounds.Top + ((primaryScreenBounds.Height - Height) / 2));
+            Rectangle primaryScreenBounds = Screen.PrimaryScreen.Bounds;
+            Location = new Point (primaryScreenBounds.Left + ((primaryScreenBounds.Width - Width) / 2), primaryScreenBounds.Top + ((primaryScreenBounds.Height - Height) / 2));
 
             // Preset to OK so that FormClosing applies the _allowClose check.
             DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -90,8 +90,7 @@ namespace Gartetix.GartetixX.StartUp
             timerAnim.Interval = 1;
             timerAnim.Enabled = true;
 
-            IniTools.CommandLineOptions cmdLineOption;
-            IniTools.ParseArgumentsToCommandLineOptions(out cmdLineOption);
+            IniTools.ParseArgumentsToCommandLineOptions(out _);
 
             this.labelVersion.Text = " " + SystemTools.GetRunningVersion().ToString(3);
 
@@ -139,11 +138,11 @@ namespace Gartetix.GartetixX.StartUp
                     {
                         // Joined with one space. Example: " 4.7.12" with "Beta" at the end gives "
                         // 4.7.12 Beta".
-                        this.labelVersion.Text = string.Format(string.Format("{0} {1}", this.labelVersion.Text, aTextToAdd));
+                        this.labelVersion.Text = string.Format("{0} {1}", this.labelVersion.Text, aTextToAdd);
                     }
                     else
                     {
-                        this.labelVersion.Text = string.Format(string.Format("{0} {1}", aTextToAdd, this.labelVersion.Text));
+                        this.labelVersion.Text = string.Format("{0} {1}", aTextToAdd, this.labelVersion.Text);
                     }//if..else
                 }else 
                 {
@@ -197,7 +196,7 @@ namespace Gartetix.GartetixX.StartUp
             // The form has no system border, so it draws its own. Width-1 and Height-1 keep the
             // right and bottom edges inside the client area: a 700 wide form draws up to column
             // 699.
-            System.Drawing.Pen borderPen = new Pen (this.Appearance.BorderColor);
+            Pen borderPen = new Pen (this.Appearance.BorderColor);
             e.Graphics.DrawRectangle (borderPen, 0, 0, this.Width - 1, this.Height - 1);
             borderPen.Dispose();
         }
@@ -216,7 +215,7 @@ namespace Gartetix.GartetixX.StartUp
         #endregion
 
         #region event handler
-        private void buttonLogin_Click(object sender, System.EventArgs e)
+        private void buttonLogin_Click(object sender, EventArgs e)
         {
             TryLogin();
         }
@@ -225,7 +224,7 @@ namespace Gartetix.GartetixX.StartUp
         {
             // Passed by ref and overwritten by the login call. Statuses not handled in the switch
             // below, including this starting value, show no error.
-            var loginStatus = Gartetix.GartetixX.Data.Status_Login.LoginValuesMissing;
+            var loginStatus = Status_Login.LoginValuesMissing;
             // Clear the marks from the previous attempt so only the current failure is flagged.
             this.dxErrorProvider.ClearErrors();
 
@@ -257,7 +256,7 @@ namespace Gartetix.GartetixX.StartUp
                         break;
 
                     case Status_Login.UnSpecifiedError:
-                        Gartetix.GartetixX.Message.MessageNotify.Show(Gartetix.GartetixX.Localization.ProLocalization.resManError.GetString("Login_UnspecifiedError") + Gartetix.GartetixX.Localization.ProLocalization.resManError.GetString("GenericErrorEnding_StableConnection"), Message.NotifyType.MessageError, this, 5000);
+                        MessageNotify.Show(Localization.ProLocalization.resManError.GetString("Login_UnspecifiedError") + Localization.ProLocalization.resManError.GetString("GenericErrorEnding_StableConnection"), NotifyType.MessageError, this, 5000);
                         break;
                 }//switch
 
@@ -326,7 +325,7 @@ namespace Gartetix.GartetixX.StartUp
             // Percent of aCount in aTotalNumber, rounded up. Example: 3 of 8 gives 37.5, shown as
             // 38. Any count above zero gives at least 1, so it takes the visible-bar branch of
             // UpdateProgress.
-            int progress = (int)Math.Ceiling (100.0 / (float)aTotalNumber * (float)aCount);
+            int progress = (int)Math.Ceiling (100.0 / aTotalNumber * aCount);
             UpdateProgress (progress, aProgressMessage, aShowMarquee);
 
         }
@@ -434,10 +433,10 @@ namespace Gartetix.GartetixX.StartUp
 
         private void linkLabelSupportTeamViewer_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            var status = Gartetix.GartetixX.Data.Status_StartSupportTeamViewer.UnknownProgramIdType;
+            var status = Status_StartSupportTeamViewer.UnknownProgramIdType;
             // First try with false. Only UnsupportedOperatingSystem and ProcessError fall through
             // to the second try with true. A missing tool shows the message and stops.
-            Gartetix.GartetixX.AdminTools.StaticAdminTools.StartSupportTeamViewer (false, ref status);
+            StaticAdminTools.StartSupportTeamViewer (false, ref status);
             switch (status)
             {
                 case Status_StartSupportTeamViewer.TeamViewer15FoundAndStarted:
