@@ -15,7 +15,7 @@ namespace Gartetix.GartetixX.StartUp
     public partial class FormAbout : XtraForm
     {
         private LogoRender _render;
-        private Bitmap lImage;
+        private Bitmap _licenceImage;
 
         public FormAbout()
         {
@@ -46,8 +46,8 @@ namespace Gartetix.GartetixX.StartUp
                 else
                 {
                     lLicenceUser = ProLocalization.resMan.GetString("PremiumVersion");
-                    lImage = Resources.premium_16x16;
-                    labelControlLicence.Appearance.Image = lImage;
+                    _licenceImage = Resources.premium_16x16;
+                    labelControlLicence.Appearance.Image = _licenceImage;
                 }
             }
             labelControlLicence.Text = string.Format("{0}: {1}", lLicenceUser, lVersion);
@@ -64,9 +64,9 @@ namespace Gartetix.GartetixX.StartUp
             var lDpiScaling = DpiTools.DpiScaling;
             // The logo is a fixed square scaled for DPI. For example, 330 × 1.25 = 412.5, which
             // rounds to 412 px.
-            int LogoSizeX = (int)Math.Round(330 * lDpiScaling);
-            layoutControlItemLogo.MinSize = new Size(LogoSizeX, LogoSizeX);
-            layoutControlItemLogo.MaxSize = new Size(LogoSizeX, LogoSizeX);
+            int lLogoSize = (int)Math.Round(330 * lDpiScaling);
+            layoutControlItemLogo.MinSize = new Size(lLogoSize, lLogoSize);
+            layoutControlItemLogo.MaxSize = new Size(lLogoSize, lLogoSize);
 
             // The designer size includes the terms panel, so this collapses the dialog by 440 px
             // before it is first shown. The toggle then adds and removes the same 440, so this
@@ -100,13 +100,13 @@ namespace Gartetix.GartetixX.StartUp
         private void InitializeLanguage()
         {
             checkButtonShowAGBs.Text = ProLocalization.resMan.GetString("ShowTCs");
-            richEditControlAGBs.RtfText = GartetixX.Localization.ProLocalization.resMan.GetString("AGBTCs");
+            richEditControlAGBs.RtfText = ProLocalization.resMan.GetString("AGBTCs");
             labelControlLicencedFor.Text = ProLocalization.resMan.GetString("LicencedFor");
         }
 
         private void timerAnim_Tick(object sender, EventArgs e)
         {
-            bool lNoErrors = _render.DrawLogo((ModifierKeys).HasFlag(Keys.Control));
+            bool lNoErrors = _render.DrawLogo(ModifierKeys.HasFlag(Keys.Control));
             // A failed draw stops the animation for the rest of this dialog's life. It is never
             // re-enabled.
             if (!lNoErrors)

@@ -259,8 +259,8 @@ namespace Gartetix.GartetixX.StartUp
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Licence xx1 xx2 xx3";
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.LicenceStampDialog_FormClosed);
-			this.Load += new System.EventHandler(this.FoldPanelTextEditDialog_Load);
-			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FoldPanelDialog_KeyDown);
+			this.Load += new System.EventHandler(this.LicenceStampDialog_Load);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.LicenceStampDialog_KeyDown);
 			((System.ComponentModel.ISupportInitialize)(this.layoutControlMain)).EndInit();
 			this.layoutControlMain.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.textEditTimeStamp.Properties)).EndInit();

@@ -18,7 +18,7 @@ namespace Gartetix.GartetixX.StartUp
 		{
 			/* --- Code is in sequenze --- */
 			InitializeComponent();
-			KeyPreview = true; // Escape in the focused text field reaches FoldPanelDialog_KeyDown.
+			KeyPreview = true; // Escape in the focused text field reaches LicenceStampDialog_KeyDown.
 			// Labels are set after InitializeComponent so they replace the designer texts;
 			// LoadData runs last because it overwrites the title set here.
 			InitializeLanguage();
@@ -59,31 +59,31 @@ namespace Gartetix.GartetixX.StartUp
 		/// </summary>
 		private void LoadData()
 		{
-			var NotFound = Localization.ProLocalization.resMan.GetString("NotFound");
-			var Unknown = Localization.ProLocalization.resMan.GetString("Unknown");
+			var licenceNumber = Localization.ProLocalization.resMan.GetString("NotFound");
+			var licenceType = Localization.ProLocalization.resMan.GetString("Unknown");
 
 			// Both licence-holder fields stay empty, not Unknown, when no licence file is loaded.
 			var licencedTo = string.Empty;
 			var licencedToAdditional = string.Empty;
 			if (LicenceStaticTools.sLicenceXFile != null)
 			{
-				// NotFound and Unknown are reused as the licence number and type once a licence
-				// file exists; outside this branch they keep their localized placeholder text.
-				NotFound = LicenceStaticTools.sLicenceXFile.LicenceNumber;
+				// With a licence file the number and type are read from it; otherwise they keep
+				// their localized placeholder text.
+				licenceNumber = LicenceStaticTools.sLicenceXFile.LicenceNumber;
 				// Type text is the licence type followed by the edition word: LiteVersion equal to
 				// 1 gives the light edition, any other value gives the premium one.
-				Unknown = $"{LicenceStaticTools.sLicenceXFile.LicenceType.ToString()} {(LicenceStaticTools.sLicenceXFile.LiteVersion == 1 ? Localization.ProLocalization.resMan.GetString("LightVersion") : Localization.ProLocalization.resMan.GetString("PremiumVersion"))}";
+				licenceType = $"{LicenceStaticTools.sLicenceXFile.LicenceType.ToString()} {(LicenceStaticTools.sLicenceXFile.LiteVersion == 1 ? Localization.ProLocalization.resMan.GetString("LightVersion") : Localization.ProLocalization.resMan.GetString("PremiumVersion"))}";
 				licencedTo = $"{LicenceStaticTools.sLicenceXFile.CompanyCode} {LicenceStaticTools.sLicenceXFile.CompanyShort}";
 				licencedToAdditional = $"{LicenceStaticTools.sLicenceXFile.Company} {LicenceStaticTools.sLicenceXFile.Person}";
 			}
 
 			var deviceName = Localization.ProLocalization.resMan.GetString("Unknown");
-			var deviceos = Localization.ProLocalization.resMan.GetString("Unknown");
+			var deviceOS = Localization.ProLocalization.resMan.GetString("Unknown");
 			if (LicenceStaticTools.sLicenceCoreData != null)
 			{
 				deviceName = LicenceStaticTools.sLicenceCoreData.ComputerName;
 				// The OS text ends with the localized 64-bit or 32-bit word taken from OSIs64Bit.
-				deviceos = $"{LicenceStaticTools.sLicenceCoreData.OSVersion} {(LicenceStaticTools.sLicenceCoreData.OSIs64Bit ? Localization.ProLocalization.resMan.GetString("64bit") : Localization.ProLocalization.resMan.GetString("32bit"))}";
+				deviceOS = $"{LicenceStaticTools.sLicenceCoreData.OSVersion} {(LicenceStaticTools.sLicenceCoreData.OSIs64Bit ? Localization.ProLocalization.resMan.GetString("64bit") : Localization.ProLocalization.resMan.GetString("32bit"))}";
 			}
 
 			var version = Localization.ProLocalization.resMan.GetString("Unknown");
@@ -111,13 +111,13 @@ namespace Gartetix.GartetixX.StartUp
 
 			// Overwrites the title set in InitializeLanguage, so the caption ends with the licence
 			// number or the NotFound text when no licence file is loaded.
-			Text = $"{Localization.ProLocalization.resMan.GetString("Licence")}: {NotFound}";
-			textEditLicenceNumber.Text = NotFound;
-			textEditLicenceType.Text = Unknown;
+			Text = $"{Localization.ProLocalization.resMan.GetString("Licence")}: {licenceNumber}";
+			textEditLicenceNumber.Text = licenceNumber;
+			textEditLicenceType.Text = licenceType;
 			textEditLicencedTo.Text = licencedTo;
 			textEditLicencedToAdditional.Text = licencedToAdditional;
 			textEditDeviceName.Text = deviceName;
-			textEditDeviceOS.Text = deviceos;
+			textEditDeviceOS.Text = deviceOS;
 			// Both parts fall back to Unknown on their own, so a database with only the Version
 			// setting shows e.g. "2.4/Unknown".
 			textEditCurrentVersion.Text = $"{version}/{admin}";
@@ -157,7 +157,7 @@ namespace Gartetix.GartetixX.StartUp
 		/// </summary>
 		/// <param name="sender">The sender.</param>
 		/// <param name="e">The <see cref="KeyEventArgs"/> instance containing the event data.</param>
-		private void FoldPanelDialog_KeyDown(object sender, KeyEventArgs e)
+		private void LicenceStampDialog_KeyDown(object sender, KeyEventArgs e)
 		{
 			// ESC to cancel
 			if (e.KeyCode == Keys.Escape)
@@ -185,7 +185,7 @@ namespace Gartetix.GartetixX.StartUp
 		#region Excecuting
 
 
-		private void FoldPanelTextEditDialog_Load(object sender, EventArgs e)
+		private void LicenceStampDialog_Load(object sender, EventArgs e)
 		{
 		}
 

@@ -20,8 +20,8 @@ namespace Gartetix.GartetixX.StartUp
 {
     public partial class PatchNotesDialog : XtraDialogForm
     {
-        private LayoutViewHitInfo hi_saved;
-        private System.Drawing.Bitmap lImage;
+        private LayoutViewHitInfo _lastHitInfo;
+        private Bitmap _licenceImage;
 
         /// <summary>
         /// The order matters: language and controls must be set up before InitializeData binds the
@@ -56,8 +56,8 @@ namespace Gartetix.GartetixX.StartUp
             else
             {
                 this.labelControlLicence.Text = "Premium" + " " + lVersionString;
-                lImage = Resources.premium_16x16;
-                this.labelControlLicence.Appearance.Image = lImage;
+                _licenceImage = Resources.premium_16x16;
+                this.labelControlLicence.Appearance.Image = _licenceImage;
             }
 
             // The tooltip controller is shared with other places, so the handler acts only when
@@ -104,8 +104,7 @@ namespace Gartetix.GartetixX.StartUp
                 // has expired.
                 if (!LicenceStaticTools.UpdateInfos.First().ServiceAvailableUntil.HasValue)
                 {
-                    labelControlServiceUntil.Text = String.Format("{0}",
-                        ProLocalization.resMan.GetString("ServiceNoContract"));
+                    labelControlServiceUntil.Text = ProLocalization.resMan.GetString("ServiceNoContract");
                 }
                 else
                 {
@@ -141,7 +140,7 @@ namespace Gartetix.GartetixX.StartUp
 
                     if (!string.IsNullOrWhiteSpace(lUpdateInfo.PatchNotes))
                     {
-                        stringToWrite += String.Format("<ul style=\"list-style-type:disc\">");
+                        stringToWrite += "<ul style=\"list-style-type:disc\">";
 
                         // Only Environment.NewLine ("\r\n" on Windows) splits the notes into
                         // bullets. A lone "\n" leaves the text in a single bullet. Blank lines are
@@ -151,10 +150,10 @@ namespace Gartetix.GartetixX.StartUp
                             stringToWrite += String.Format("<li>{0}</li>", lLine);
                         }
 
-                        stringToWrite += String.Format("</ul>");
+                        stringToWrite += "</ul>";
                     }
 
-                    stringToWrite += String.Format("</br>");
+                    stringToWrite += "</br>";
                 }
 
                 richTextEditorPatchNotes.HtmlText = stringToWrite;
@@ -243,20 +242,20 @@ namespace Gartetix.GartetixX.StartUp
                         return;
                     }
 
-                    LayoutViewHitInfo hi = view.CalcHitInfo(e.ControlMousePosition);
+                    LayoutViewHitInfo hitInfo = view.CalcHitInfo(e.ControlMousePosition);
 
                     // When the pointer moves to a different card, the hint from the previous card
                     // is hidden.
-                    if (hi_saved != null && hi_saved.RowHandle != hi.RowHandle)
+                    if (_lastHitInfo != null && _lastHitInfo.RowHandle != hitInfo.RowHandle)
                     {
                         ProLocalization.TTController.HideHint();
                     }
 
-                    if (hi.HitField != null)
+                    if (hitInfo.HitField != null)
                     {
-                        if (hi.HitField.Column == view.Columns["ServiceAvailable"])
+                        if (hitInfo.HitField.Column == view.Columns["ServiceAvailable"])
                         {
-                            if (((UpdateInfo)layoutViewUpdateInfos.GetRow(hi.RowHandle)).ServiceAvailable)
+                            if (((UpdateInfo)layoutViewUpdateInfos.GetRow(hitInfo.RowHandle)).ServiceAvailable)
                             {
                                 ProLocalization.TTController.ShowHint(ProLocalization.resMan.GetString("TTServiceAvailable"));
                             }
@@ -265,13 +264,13 @@ namespace Gartetix.GartetixX.StartUp
                                 ProLocalization.TTController.ShowHint(ProLocalization.resMan.GetString("TTServiceNotAvailable"));
                             }
 
-                            hi_saved = hi;
+                            _lastHitInfo = hitInfo;
                         }
-                        else if (hi.HitField.Column == view.Columns["UpdatePath"])
+                        else if (hitInfo.HitField.Column == view.Columns["UpdatePath"])
                         {
                             ProLocalization.TTController.ShowHint(ProLocalization.resMan.GetString("TTUpgradePath"));
 
-                            hi_saved = hi;
+                            _lastHitInfo = hitInfo;
                         }
                     }
                 }
