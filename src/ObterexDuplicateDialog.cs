@@ -10,11 +10,11 @@ namespace Gartetix.GartetixX.StartUp
   public class ObterexDuplicateDialog : XtraDialogForm
   {
     private System.ComponentModel.IContainer components;
-    private DevExpress.XtraLayout.LayoutControl layoutControlCopyMain;
+    private DevExpress.XtraLayout.LayoutControl layoutControlMain;
     private DevExpress.XtraEditors.SimpleButton simpleButtonExit;
     private DevExpress.XtraEditors.LabelControl labelControlDuplicatesErrorHeader;
     private DevExpress.XtraEditors.LabelControl labelControlDuplicatesErrorHelp;
-    private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupCopyOptions;
+    private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupMain;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItemDuplicatesErrorHeader;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItemDuplicatesErrorHelp;
     private DevExpress.XtraLayout.LayoutControlItem layoutControlItemExit;
@@ -59,40 +59,40 @@ namespace Gartetix.GartetixX.StartUp
     private void InitializeComponent()
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ObterexDuplicateDialog));
-      this.layoutControlCopyMain = new DevExpress.XtraLayout.LayoutControl();
+      this.layoutControlMain = new DevExpress.XtraLayout.LayoutControl();
       this.listBoxControlDuplicates = new DevExpress.XtraEditors.ListBoxControl();
       this.simpleButtonExit = new DevExpress.XtraEditors.SimpleButton();
       this.labelControlDuplicatesErrorHeader = new DevExpress.XtraEditors.LabelControl();
       this.labelControlDuplicatesErrorHelp = new DevExpress.XtraEditors.LabelControl();
-      this.layoutControlGroupCopyOptions = new DevExpress.XtraLayout.LayoutControlGroup();
+      this.layoutControlGroupMain = new DevExpress.XtraLayout.LayoutControlGroup();
       this.layoutControlItemDuplicatesErrorHeader = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItemDuplicatesErrorHelp = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItemExit = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItemDuplicates = new DevExpress.XtraLayout.LayoutControlItem();
-      ((System.ComponentModel.ISupportInitialize)(this.layoutControlCopyMain)).BeginInit();
-      this.layoutControlCopyMain.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)(this.layoutControlMain)).BeginInit();
+      this.layoutControlMain.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.listBoxControlDuplicates)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroupCopyOptions)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroupMain)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemDuplicatesErrorHeader)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemDuplicatesErrorHelp)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemExit)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemDuplicates)).BeginInit();
       this.SuspendLayout();
       // 
-      // layoutControlCopyMain
+      // layoutControlMain
       // 
-      this.layoutControlCopyMain.Controls.Add(this.listBoxControlDuplicates);
-      this.layoutControlCopyMain.Controls.Add(this.simpleButtonExit);
-      this.layoutControlCopyMain.Controls.Add(this.labelControlDuplicatesErrorHeader);
-      this.layoutControlCopyMain.Controls.Add(this.labelControlDuplicatesErrorHelp);
-      this.layoutControlCopyMain.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.layoutControlCopyMain.Location = new System.Drawing.Point(0, 0);
-      this.layoutControlCopyMain.Name = "layoutControlCopyMain";
-      this.layoutControlCopyMain.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new System.Drawing.Rectangle(2962, 341, 1037, 872);
-      this.layoutControlCopyMain.Root = this.layoutControlGroupCopyOptions;
-      this.layoutControlCopyMain.Size = new System.Drawing.Size(320, 260);
-      this.layoutControlCopyMain.TabIndex = 1;
-      this.layoutControlCopyMain.Text = "layoutControl1";
+      this.layoutControlMain.Controls.Add(this.listBoxControlDuplicates);
+      this.layoutControlMain.Controls.Add(this.simpleButtonExit);
+      this.layoutControlMain.Controls.Add(this.labelControlDuplicatesErrorHeader);
+      this.layoutControlMain.Controls.Add(this.labelControlDuplicatesErrorHelp);
+      this.layoutControlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+      this.layoutControlMain.Location = new System.Drawing.Point(0, 0);
+      this.layoutControlMain.Name = "layoutControlMain";
+      this.layoutControlMain.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new System.Drawing.Rectangle(2962, 341, 1037, 872);
+      this.layoutControlMain.Root = this.layoutControlGroupMain;
+      this.layoutControlMain.Size = new System.Drawing.Size(320, 260);
+      this.layoutControlMain.TabIndex = 1;
+      this.layoutControlMain.Text = "layoutControl1";
       // 
       // listBoxControlDuplicates
       // 
@@ -100,7 +100,7 @@ namespace Gartetix.GartetixX.StartUp
       this.listBoxControlDuplicates.Location = new System.Drawing.Point(12, 60);
       this.listBoxControlDuplicates.Name = "listBoxControlDuplicates";
       this.listBoxControlDuplicates.Size = new System.Drawing.Size(296, 162);
-      this.listBoxControlDuplicates.StyleController = this.layoutControlCopyMain;
+      this.listBoxControlDuplicates.StyleController = this.layoutControlMain;
       this.listBoxControlDuplicates.TabIndex = 30;
       // 
       // simpleButtonExit
@@ -111,7 +111,7 @@ namespace Gartetix.GartetixX.StartUp
       this.simpleButtonExit.Location = new System.Drawing.Point(12, 226);
       this.simpleButtonExit.Name = "simpleButtonExit";
       this.simpleButtonExit.Size = new System.Drawing.Size(296, 22);
-      this.simpleButtonExit.StyleController = this.layoutControlCopyMain;
+      this.simpleButtonExit.StyleController = this.layoutControlMain;
       this.simpleButtonExit.TabIndex = 29;
       this.simpleButtonExit.Text = "Exit Application";
       this.simpleButtonExit.Click += new System.EventHandler(this.simpleButtonExit_Click);
@@ -122,7 +122,7 @@ namespace Gartetix.GartetixX.StartUp
       this.labelControlDuplicatesErrorHeader.Location = new System.Drawing.Point(12, 12);
       this.labelControlDuplicatesErrorHeader.Name = "labelControlDuplicatesErrorHeader";
       this.labelControlDuplicatesErrorHeader.Size = new System.Drawing.Size(172, 16);
-      this.labelControlDuplicatesErrorHeader.StyleController = this.layoutControlCopyMain;
+      this.labelControlDuplicatesErrorHeader.StyleController = this.layoutControlMain;
       this.labelControlDuplicatesErrorHeader.TabIndex = 26;
       this.labelControlDuplicatesErrorHeader.Text = "Duplicate PostBoxNumbers";
       // 
@@ -139,23 +139,23 @@ namespace Gartetix.GartetixX.StartUp
       this.labelControlDuplicatesErrorHelp.Name = "labelControlDuplicatesErrorHelp";
       this.labelControlDuplicatesErrorHelp.Padding = new System.Windows.Forms.Padding(2);
       this.labelControlDuplicatesErrorHelp.Size = new System.Drawing.Size(296, 24);
-      this.labelControlDuplicatesErrorHelp.StyleController = this.layoutControlCopyMain;
+      this.labelControlDuplicatesErrorHelp.StyleController = this.layoutControlMain;
       this.labelControlDuplicatesErrorHelp.TabIndex = 25;
       this.labelControlDuplicatesErrorHelp.Text = "The following duplicates where found:";
       // 
-      // layoutControlGroupCopyOptions
+      // layoutControlGroupMain
       // 
-      this.layoutControlGroupCopyOptions.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
-      this.layoutControlGroupCopyOptions.GroupBordersVisible = false;
-      this.layoutControlGroupCopyOptions.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+      this.layoutControlGroupMain.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
+      this.layoutControlGroupMain.GroupBordersVisible = false;
+      this.layoutControlGroupMain.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.layoutControlItemDuplicatesErrorHeader,
             this.layoutControlItemDuplicatesErrorHelp,
             this.layoutControlItemExit,
             this.layoutControlItemDuplicates});
-      this.layoutControlGroupCopyOptions.Location = new System.Drawing.Point(0, 0);
-      this.layoutControlGroupCopyOptions.Name = "Root";
-      this.layoutControlGroupCopyOptions.Size = new System.Drawing.Size(320, 260);
-      this.layoutControlGroupCopyOptions.TextVisible = false;
+      this.layoutControlGroupMain.Location = new System.Drawing.Point(0, 0);
+      this.layoutControlGroupMain.Name = "Root";
+      this.layoutControlGroupMain.Size = new System.Drawing.Size(320, 260);
+      this.layoutControlGroupMain.TextVisible = false;
       // 
       // layoutControlItemDuplicatesErrorHeader
       // 
@@ -198,15 +198,15 @@ namespace Gartetix.GartetixX.StartUp
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(320, 260);
-      this.Controls.Add(this.layoutControlCopyMain);
+      this.Controls.Add(this.layoutControlMain);
       this.FormBorderEffect = DevExpress.XtraEditors.FormBorderEffect.Shadow;
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
       this.Name = "ObterexDuplicateDialog";
       this.Text = "CopyConfirmDialog";
-      ((System.ComponentModel.ISupportInitialize)(this.layoutControlCopyMain)).EndInit();
-      this.layoutControlCopyMain.ResumeLayout(false);
+      ((System.ComponentModel.ISupportInitialize)(this.layoutControlMain)).EndInit();
+      this.layoutControlMain.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.listBoxControlDuplicates)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroupCopyOptions)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroupMain)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemDuplicatesErrorHeader)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemDuplicatesErrorHelp)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemExit)).EndInit();
