@@ -74,7 +74,7 @@ public static class ImportExcel
 
 								List<List<string>> totalRows = new List<List<string>>();
 
-								int unitLength = 0;
+								int maxCol = 0;
 								//for each row
 								foreach (var r in sheetData.Elements<Row>())
 								{
@@ -86,15 +86,15 @@ public static class ImportExcel
 									while (totalRows.Count < r.RowIndex - 1)
 									{
 										//while not equals current row counter
-										List<string> temptemptemptemp = new List<string>();
-										for (int i = 0; i < unitLength; i++)
+										List<string> emptyRow = new List<string>();
+										for (int i = 0; i < maxCol; i++)
 										{
-											temptemptemptemp.Add("");
+											emptyRow.Add("");
 										}
 
-										totalRows.Add(temptemptemptemp);
+										totalRows.Add(emptyRow);
 									}
-									var tempRows = new List<string>();
+									var rowValues = new List<string>();
 									foreach (Cell c in r.Elements<Cell>())
 									{
 										if (c != null)
@@ -137,24 +137,23 @@ public static class ImportExcel
 
 										// Column position comes from the letters of the cell
 										// reference, so "A5" gives 0, "C5" gives 2 and "AB5" 27.
-										var counter = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
-										while (tempRows.Count < counter)
+										var columnIndex = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
+										while (rowValues.Count < columnIndex)
                                         {
-											tempRows.Add("");
+											rowValues.Add("");
 										}
-										string value2 = StringTools.RemoveEscapeCharacters(value);
-										tempRows.Add(StringTools.RemoveEscapeCharacters(value2));
+										rowValues.Add(StringTools.RemoveEscapeCharacters(value));
 									}
 									// The row is appended, and the widest row seen so far is
 									// carried forward as the column count.
-									unitLength = processList(tempRows, totalRows, unitLength);
+									maxCol = AddRow(rowValues, totalRows, maxCol);
 									// The dialog advances one step per stored row, matching the
 									// nRows it was sized with.
 									MessageProgress.Step();
 								}
 								// The first collected row becomes the column names, so header
 								// cells must be distinct and non-null.
-								dataTable = ConvertListListStringToDataTable(totalRows, unitLength);
+								dataTable = ConvertListListStringToDataTable(totalRows, maxCol);
 							}
 						}
 						catch (Exception ex)
@@ -236,45 +235,44 @@ public static class ImportExcel
 						var sheetData = sheet.Cast<NPOI.SS.UserModel.IRow>();
 						List<List<string>> totalRows = new List<List<string>>();
 
-						int unitLength = 0;
-						int RowIndex = 0;
+						int maxCol = 0;
+						int rowIndex = 0;
 
 						foreach (var r in sheetData)
 						{
 
-							List<string> tempRows = new List<string>();
+							List<string> rowValues = new List<string>();
 
 							// A row without cells never runs this loop, so rows are not padded for
-							// it and RowIndex falls behind RowNum.
+							// it and rowIndex falls behind RowNum.
 							foreach (var c in r.Cells)
 							{
 								var strValue = c.ToString();
-								// NPOI RowNum is 0-based, so RowIndex counts list positions
+								// NPOI RowNum is 0-based, so rowIndex counts list positions
 								// directly. Missing rows are padded before the first cell of the
 								// next row is stored.
-								while (RowIndex != r.RowNum)
+								while (rowIndex != r.RowNum)
 								{
-									List<string> temptemptemptemp = new List<string>();
-									for (int i = 0; i < unitLength; i++)
+									List<string> emptyRow = new List<string>();
+									for (int i = 0; i < maxCol; i++)
 									{
-										temptemptemptemp.Add("");
+										emptyRow.Add("");
 									}
-									totalRows.Add(temptemptemptemp);
-									RowIndex += 1;
+									totalRows.Add(emptyRow);
+									rowIndex += 1;
 								}
 
 								int columnIndex = c.ColumnIndex;
-								while (tempRows.Count < columnIndex)
+								while (rowValues.Count < columnIndex)
 								{
-									tempRows.Add("");
+									rowValues.Add("");
 								}
-								string value2 = StringTools.RemoveEscapeCharacters(strValue);
-								tempRows.Add(StringTools.RemoveEscapeCharacters(value2));
+								rowValues.Add(StringTools.RemoveEscapeCharacters(strValue));
 							}
-							unitLength = processList(tempRows, totalRows, unitLength);
-							RowIndex += 1;
+							maxCol = AddRow(rowValues, totalRows, maxCol);
+							rowIndex += 1;
 						}
-						dataTable = ConvertListListStringToDataTable(totalRows, unitLength);
+						dataTable = ConvertListListStringToDataTable(totalRows, maxCol);
 					}
 					catch (Exception ex)
 					{
@@ -325,8 +323,7 @@ public static class ImportExcel
 	/// </summary>
 	private static bool TryToCloseFile(string fileName)
 	{
-		FileStream fileStream;
-		fileStream = null;
+		FileStream fileStream = null;
 		try
 		{
 			fileStream = File.Open(fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None);
@@ -364,16 +361,16 @@ public static class ImportExcel
 	}
 
 	/// <summary>
-	/// Returns the larger of MaxCol and this row's width.
+	/// Returns the larger of maxCol and this row's width.
 	/// </summary>
-	private static int processList(List<string> tempRows, List<List<string>> totalRows, int MaxCol)
+	private static int AddRow(List<string> rowValues, List<List<string>> totalRows, int maxCol)
 	{
-		if (tempRows.Count > MaxCol)
+		if (rowValues.Count > maxCol)
 		{
-			MaxCol = tempRows.Count;
+			maxCol = rowValues.Count;
 		}
-		totalRows.Add(tempRows);
-		return MaxCol;
+		totalRows.Add(rowValues);
+		return maxCol;
 	}
 	/// <summary>
 	/// Reads the XLSX file.
@@ -420,7 +417,7 @@ public static class ImportExcel
 						
 						List<List<string>> totalRows = new List<List<string>>();
 
-						int unitLength = 0;
+						int maxCol = 0;
 						//for each row
 						foreach (var r in sheetData.Elements<Row>())
 						{
@@ -428,15 +425,15 @@ public static class ImportExcel
 							while (totalRows.Count < r.RowIndex - 1)
 							{
 								//while not equals current row counter
-								List<string> temptemptemptemp = new List<string>();
-								for (int i = 0; i < unitLength; i++)
+								List<string> emptyRow = new List<string>();
+								for (int i = 0; i < maxCol; i++)
 								{
-									temptemptemptemp.Add("");
+									emptyRow.Add("");
 								}
 
-								totalRows.Add(temptemptemptemp);
+								totalRows.Add(emptyRow);
 							}
-							var tempRows = new List<string>();
+							var rowValues = new List<string>();
 							foreach (Cell c in r.Elements<Cell>())
 							{
 								if (c != null)
@@ -472,17 +469,16 @@ public static class ImportExcel
 									}
 								}
 
-								var counter = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
-								while (tempRows.Count < counter)
+								var columnIndex = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
+								while (rowValues.Count < columnIndex)
 								{
-									tempRows.Add("");
+									rowValues.Add("");
 								}
-								string value2 = StringTools.RemoveEscapeCharacters(value);
-								tempRows.Add(StringTools.RemoveEscapeCharacters(value2));
+								rowValues.Add(StringTools.RemoveEscapeCharacters(value));
 							}
-							unitLength = processList(tempRows, totalRows, unitLength);
+							maxCol = AddRow(rowValues, totalRows, maxCol);
 						}
-						dataTable = ConvertListListStringToDataTable(totalRows, unitLength);
+						dataTable = ConvertListListStringToDataTable(totalRows, maxCol);
 					}
 				}
 				catch (Exception ex)
@@ -526,33 +522,33 @@ public static class ImportExcel
 				return new Tuple<IOmessages, DataTable>(IOmessages.FILE_NOT_EXCEL, null);
 			}
 			List<List<string>> totalRows = new List<List<string>>();
-			int unitLength = 0;
-			int RowIndex = 0;
+			int maxCol = 0;
+			int rowIndex = 0;
 			foreach (var r in sheet.Cast<NPOI.SS.UserModel.IRow>())
 			{
-				List<string> tempRows = new List<string>();
+				List<string> rowValues = new List<string>();
 				foreach (var c in r.Cells)
 				{
-					while (RowIndex != r.RowNum)
+					while (rowIndex != r.RowNum)
 					{
-						List<string> temptemptemptemp = new List<string>();
-						for (int i = 0; i < unitLength; i++)
+						List<string> emptyRow = new List<string>();
+						for (int i = 0; i < maxCol; i++)
 						{
-							temptemptemptemp.Add("");
+							emptyRow.Add("");
 						}
-						totalRows.Add(temptemptemptemp);
-						RowIndex += 1;
+						totalRows.Add(emptyRow);
+						rowIndex += 1;
 					}
-					while (tempRows.Count < c.ColumnIndex)
+					while (rowValues.Count < c.ColumnIndex)
 					{
-						tempRows.Add("");
+						rowValues.Add("");
 					}
-					tempRows.Add(StringTools.RemoveEscapeCharacters(c.ToString()));
+					rowValues.Add(StringTools.RemoveEscapeCharacters(c.ToString()));
 				}
-				unitLength = processList(tempRows, totalRows, unitLength);
-				RowIndex += 1;
+				maxCol = AddRow(rowValues, totalRows, maxCol);
+				rowIndex += 1;
 			}
-			return new Tuple<IOmessages, DataTable>(IOmessages.PROCESS_COMPLETED, ConvertListListStringToDataTable(totalRows, unitLength));
+			return new Tuple<IOmessages, DataTable>(IOmessages.PROCESS_COMPLETED, ConvertListListStringToDataTable(totalRows, maxCol));
 		}
 		catch (Exception ex)
 		{
