@@ -22,26 +22,27 @@ namespace Gartetix.GartetixX.StartUp
         /// <param name="obterexFunctionsFilePath"></param>
         /// <param name="isXlsx"></param>
         /// <param name="startUp"></param>
-        /// <param name="importMode"></param>
+        /// <param name="functionsMode"></param>
+        /// <param name="useMandatoryID"></param>
         /// <returns>List of companies with duplicated post box numbers.</returns>
         public static List<string>? DoSync(string obterexFunctionsFilePath, bool isXlsx, StartupForm startUp, ExcelGewerkeImport functionsMode = 0, bool useMandatoryID = true)
         {
-            Tuple<IOmessages, DataTable>? fr;
+            Tuple<IOmessages, DataTable>? readResult;
             if (isXlsx)
             {
-                fr = ImportExcel.ReadAsDataTableXlsxNoTask(obterexFunctionsFilePath);
+                readResult = ImportExcel.ReadAsDataTableXlsxNoTask(obterexFunctionsFilePath);
             }
             else
             {
-                fr = ImportExcel.ReadAsDataTableXlsNoTask(obterexFunctionsFilePath);
+                readResult = ImportExcel.ReadAsDataTableXlsNoTask(obterexFunctionsFilePath);
             }
 
             // The import runs only when the read reported success and actually produced a table.
             // Any other outcome returns null, the same result as a failed duplicate check.
-            if (fr.Item1 == IOmessages.PROCESS_COMPLETED & fr.Item2 != null)
+            if (readResult.Item1 == IOmessages.PROCESS_COMPLETED & readResult.Item2 != null)
             {
                 int rowsToRemove = 0;
-                foreach (DataRow row in fr.Item2.Rows)
+                foreach (DataRow row in readResult.Item2.Rows)
                 {
                     // The header skip stops at the first row whose column A holds only digits. An
                     // empty cell also counts as digits, so a blank first row ends the skip at
@@ -58,7 +59,7 @@ namespace Gartetix.GartetixX.StartUp
                     // dropped. Later non-numeric rows stay and are simply not matched.
                     for (int i = rowsToRemove - 1; i >= 0; i--)
                     {
-                        fr.Item2.Rows.RemoveAt(i);
+                        readResult.Item2.Rows.RemoveAt(i);
                     }
                 }
 
@@ -77,7 +78,7 @@ namespace Gartetix.GartetixX.StartUp
                             List<Company> comps = entities.Companies.AsEnumerable().Where(c => !string.IsNullOrWhiteSpace(c.CompanyPostBoxNumber)).ToList();
                             if (comps != null && comps.Any())
                             {
-                                List<string> duplicatedITCs = new List<string>();
+                                List<string> duplicateCompanies = new List<string>();
 
                                 foreach (Company comp in comps)
                                 {
@@ -87,16 +88,16 @@ namespace Gartetix.GartetixX.StartUp
                                     // next to each other.
                                     if (comps.Where(c => c.CompanyPostBoxNumber == comp.CompanyPostBoxNumber).Count() > 1)
                                     {
-                                        duplicatedITCs.Add("PN " + comp.CompanyPostBoxNumber + ": [" + comp.CompanyShort + "] [ID: " + comp.CompanyID + "]");
+                                        duplicateCompanies.Add("PN " + comp.CompanyPostBoxNumber + ": [" + comp.CompanyShort + "] [ID: " + comp.CompanyID + "]");
                                     }
                                 }
-                                if (duplicatedITCs.Count > 0)
+                                if (duplicateCompanies.Count > 0)
                                 {
-                                    duplicatedITCs.Sort();
+                                    duplicateCompanies.Sort();
                                     // The whole import is cancelled before anything is written,
                                     // because the numbers are used as the lookup key for rows in
                                     // the sheet.
-                                    return duplicatedITCs;
+                                    return duplicateCompanies;
                                 }
                             }
                         }
@@ -138,36 +139,36 @@ namespace Gartetix.GartetixX.StartUp
                         }
                     }
 
-                    totalRows = fr.Item2.Rows.Count;
+                    totalRows = readResult.Item2.Rows.Count;
                     currentRow = 0;
                     prevContactID = "";
 
                     Company tempComp = null;
                     Dictionary<string, Company> metComps = new Dictionary<string, Company>();
 
-                    foreach (DataRow row in fr.Item2.Rows)
+                    foreach (DataRow row in readResult.Item2.Rows)
                     {
                         currentRow++;
                         startUp.OnProgress("", currentRow, totalRows, ProLocalization.resMan.GetString("ObterexTradesMigration"), false);
 
-                        string excelObterexFunctionNumber = row[0].ToString(); //find company with mentioned Mandatory-ID
-                        int excelObterexFunctionNumberAsInt = -1;
+                        string excelCompanyNumber = row[0].ToString(); //find company with mentioned Mandatory-ID
+                        int excelCompanyID = -1;
 
                         //if it is new company,
-                        if (excelObterexFunctionNumber != prevContactID)
+                        if (excelCompanyNumber != prevContactID)
                         {
                             // The post box number is cleared further down once the company is
                             // handled, so a company that appears again after another company is
                             // taken from those met in this import, and keeps the links it got.
                             // A number that finds no company, blank included, gives none.
-                            bool metBefore = metComps.TryGetValue(excelObterexFunctionNumber, out tempComp);
-                            if (useMandatoryID && !metBefore && !string.IsNullOrWhiteSpace(excelObterexFunctionNumber))
+                            bool metBefore = metComps.TryGetValue(excelCompanyNumber, out tempComp);
+                            if (useMandatoryID && !metBefore && !string.IsNullOrWhiteSpace(excelCompanyNumber))
                             {
-                                tempComp = entities.Companies.Where(c => c.CompanyPostBoxNumber == excelObterexFunctionNumber).Include("CompanyFunctions.Function").Include(c => c.CompanyAttributeValues).FirstOrDefault();
+                                tempComp = entities.Companies.Where(c => c.CompanyPostBoxNumber == excelCompanyNumber).Include("CompanyFunctions.Function").Include(c => c.CompanyAttributeValues).FirstOrDefault();
                             }
-                            else if (!metBefore && int.TryParse(excelObterexFunctionNumber, out excelObterexFunctionNumberAsInt))
+                            else if (!metBefore && int.TryParse(excelCompanyNumber, out excelCompanyID))
                             {
-                                tempComp = entities.Companies.Where(c => c.CompanyID == excelObterexFunctionNumberAsInt).Include("CompanyFunctions.Function").Include(c => c.CompanyAttributeValues).FirstOrDefault();
+                                tempComp = entities.Companies.Where(c => c.CompanyID == excelCompanyID).Include("CompanyFunctions.Function").Include(c => c.CompanyAttributeValues).FirstOrDefault();
                             }
 
                             //delete obterex functions from the company's collection
@@ -182,7 +183,7 @@ namespace Gartetix.GartetixX.StartUp
                             }
                             if (tempComp != null)
                             {
-                                metComps[excelObterexFunctionNumber] = tempComp;
+                                metComps[excelCompanyNumber] = tempComp;
                             }
                         }
 
@@ -200,8 +201,7 @@ namespace Gartetix.GartetixX.StartUp
                                 // the sheet create no duplicate links.
                                 if (!tempComp.CompanyFunctions.Any(f => f.FunctionShort == row[1].ToString()))
                                 {
-                                    Function? tempFunc = null;
-                                    tempFunc = (from f in entities.Functions
+                                    Function? tempFunc = (from f in entities.Functions
                                                 where f.FunctionShort == excelObterexFunction && f.FunctionType == FunctionType.custom //Obterex Functions are always Custom
                                                 select f).FirstOrDefault();
 
@@ -255,7 +255,7 @@ namespace Gartetix.GartetixX.StartUp
                             }
 
                             //if it is first OBTEREX Function (from Excel list) per company
-                            if (excelObterexFunctionNumber != prevContactID)
+                            if (excelCompanyNumber != prevContactID)
                             {
                                 //if company doesn't have any default function, then set this function as default
                                 if (!tempComp.CompanyFunctions.Any(cf => cf.IsDefault == true))
@@ -264,11 +264,11 @@ namespace Gartetix.GartetixX.StartUp
                                     {
                                         if (useMandatoryID)
                                         {
-                                            cf.IsDefault = cf.FunctionShort == excelObterexFunction ? true : false;
+                                            cf.IsDefault = cf.FunctionShort == excelObterexFunction;
                                         }
                                         else
                                         {
-                                            cf.IsDefault = cf.FunctionID == excelObterexFunctionID ? true : false;
+                                            cf.IsDefault = cf.FunctionID == excelObterexFunctionID;
                                         }
                                     }
                                 }
@@ -278,7 +278,7 @@ namespace Gartetix.GartetixX.StartUp
                             {
                                 //ADD OBTEREX Mandatory-ID
                                 CompanyAttributeValue? compObterexAttributeValue = tempComp.CompanyAttributeValues.FirstOrDefault(a => a.AttributeID == obterexAttribute.AttributeID);
-                                if ((AttributeValue)compObterexAttributeValue == null)
+                                if (compObterexAttributeValue == null)
                                 {
                                     //if the company does not have any Mandatory-ID then create new CompanyAttributeValue for the Mandatory-ID
                                     compObterexAttributeValue = new CompanyAttributeValue
@@ -295,7 +295,7 @@ namespace Gartetix.GartetixX.StartUp
                                 // The number is copied into the Mandatory-ID only when it still
                                 // equals the value from column A. It is cleared in either case,
                                 // which also removes the company from the second pass below.
-                                if (!string.IsNullOrWhiteSpace(tempComp.CompanyPostBoxNumber) && tempComp.CompanyPostBoxNumber == excelObterexFunctionNumber)
+                                if (!string.IsNullOrWhiteSpace(tempComp.CompanyPostBoxNumber) && tempComp.CompanyPostBoxNumber == excelCompanyNumber)
                                 {
                                     //Set Mandatory-ID value
                                     compObterexAttributeValue.Value = tempComp.CompanyPostBoxNumber;
@@ -308,9 +308,9 @@ namespace Gartetix.GartetixX.StartUp
                             entities.SaveChanges();
                         }
 
-                        if (excelObterexFunctionNumber != prevContactID)
+                        if (excelCompanyNumber != prevContactID)
                         {
-                            prevContactID = excelObterexFunctionNumber;
+                            prevContactID = excelCompanyNumber;
                         }
                     }
 
@@ -324,10 +324,8 @@ namespace Gartetix.GartetixX.StartUp
                         tempContacts = entities.Companies.Where(c => c.CompanyPostBoxNumber != null && c.CompanyPostBoxNumber != "")
                                                         .Include("CompanyFunctions.Function").Include(c => c.CompanyAttributeValues).ToList();
 
-                        int totalOldComments;
-                        int currentComment;
-                        totalOldComments = tempContacts.Count;
-                        currentComment = 0;
+                        int totalCompanies = tempContacts.Count;
+                        int currentCompany = 0;
 
                         foreach (Company comp in tempContacts)
                         {
@@ -339,13 +337,13 @@ namespace Gartetix.GartetixX.StartUp
                                 comp.CompanyFunctions.Clear();
                             }
 
-                            currentComment++;
-                            startUp.OnProgress("", currentComment, totalOldComments, ProLocalization.resMan.GetString("ObterexTradesMigration"), false);
+                            currentCompany++;
+                            startUp.OnProgress("", currentCompany, totalCompanies, ProLocalization.resMan.GetString("ObterexTradesMigration"), false);
 
                             CompanyAttributeValue? compObterexAttributeValue = comp.CompanyAttributeValues.FirstOrDefault(a => a.AttributeID == obterexAttribute.AttributeID);
 
                             //if the company does not have any Mandatory-ID then create new CompanyAttributeValue
-                            if ((AttributeValue)compObterexAttributeValue == null)
+                            if (compObterexAttributeValue == null)
                             {
                                 compObterexAttributeValue = new CompanyAttributeValue
                                 {
