@@ -225,7 +225,7 @@ namespace Gartetix.GartetixX.StartUp
 
         PictureEdit _pictureEdit;
 
-        Color _backroundColor;
+        Color _backgroundColor;
 
         float _xMin = 76.2f;
         float _xMax = 228.6f;
@@ -279,13 +279,13 @@ namespace Gartetix.GartetixX.StartUp
             DoSequentialX = true;
             _pictureEdit = aPictureBox;
             _renderMode = aRenderMode;
-            _backroundColor = aBackgroundColor;
+            _backgroundColor = aBackgroundColor;
             if (aPictureBox.Image == null)
             {
                 _backgroundBitmap = new Bitmap(aPictureBox.Width, aPictureBox.Height);
                 using (Graphics graph = Graphics.FromImage(_backgroundBitmap))
                 {
-                    SolidBrush lSolidBrush = new SolidBrush(_backroundColor);
+                    SolidBrush lSolidBrush = new SolidBrush(_backgroundColor);
                     graph.FillRectangle(lSolidBrush, 0, 0, _backgroundBitmap.Width, _backgroundBitmap.Height);
                     lSolidBrush.Dispose();
                 }
@@ -448,7 +448,7 @@ namespace Gartetix.GartetixX.StartUp
             {
                 // A negative amount passed to ControlPaint.Dark is used for the widest pass. The
                 // amount runs -0.5, -0.4 … up to 0.2 as the width drops from 8 to 1.
-                Pen lShadowPen = new Pen(ControlPaint.Dark(_backroundColor, -0.5f + (((float)lShadowWidth - lWidth) / 10)), lWidth);
+                Pen lShadowPen = new Pen(ControlPaint.Dark(_backgroundColor, -0.5f + (((float)lShadowWidth - lWidth) / 10)), lWidth);
                 _renderSpace.DrawPolygon(lShadowPen, lShadows);
                 lShadowPen.Dispose();
             }
@@ -556,7 +556,6 @@ namespace Gartetix.GartetixX.StartUp
         {
             // triangle render settings
             PointF[] lPoints = new PointF[3] { new PointF(aP1.X, aP1.Y), new PointF(aP2.X, aP2.Y), new PointF(aP3.X, aP3.Y) };
-            _ = new Point3D[] { aP1, aP2, aP3 };
             Vector3D a = new Vector3D(aP1.X, aP1.Y, aP1.Z);
             Vector3D b = new Vector3D(aP2.X, aP2.Y, aP2.Z);
             Vector3D c = new Vector3D(aP3.X, aP3.Y, aP3.Z);
@@ -609,7 +608,7 @@ namespace Gartetix.GartetixX.StartUp
                 }
                 else
                 {
-                    lBackColor = InterpolateColor(lSunsetColor, lDayColor, (180f - lSunAngle) / (float)90f);
+                    lBackColor = InterpolateColor(lSunsetColor, lDayColor, (180f - lSunAngle) / 90f);
                 }
             }
             // A brightness of 80 % darkens by 0.2 and 100 % leaves the colour as it is.

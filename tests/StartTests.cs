@@ -17,7 +17,7 @@ using Xunit;
 
 namespace GartetixXui.Tests
 {
-    // The start of the program (issue 7): the start as a user runs it in a child process driven with
+    // The start of the program: the start as a user runs it in a child process driven with
     // xdotool (paths that end the process), the login and launch-type steps in-process on StartupForm.
     public class StartTests
     {
