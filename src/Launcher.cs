@@ -633,9 +633,9 @@ namespace Gartetix.GartetixX.StartUp
 
             if (Coop.Instance.Enabled)
             {
-                // The file backup applies only when Coop reports database type 6. Other types skip
-                // straight to the migration check.
-                if (Coop.Instance.GartetixXDatabaseType == 6)
+                // The file backup applies only when Coop reports a local SQL Server Compact file.
+                // Other types skip straight to the migration check.
+                if (Coop.Instance.GartetixXDatabaseType == (int)ServerType.SqlCe)
                 {
                     aBackgroundWorker?.ReportProgress(12, ProLocalization.resMan.GetString("StartupCreatingBackup"));
 

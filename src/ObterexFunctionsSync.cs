@@ -25,7 +25,7 @@ namespace Gartetix.GartetixX.StartUp
         /// <param name="functionsMode"></param>
         /// <param name="useMandatoryID"></param>
         /// <returns>List of companies with duplicated post box numbers.</returns>
-        public static List<string>? DoSync(string obterexFunctionsFilePath, bool isXlsx, StartupForm startUp, ExcelGewerkeImport functionsMode = 0, bool useMandatoryID = true)
+        public static List<string>? DoSync(string obterexFunctionsFilePath, bool isXlsx, StartupForm startUp, ExcelGewerkeImport functionsMode = ExcelGewerkeImport.Add, bool useMandatoryID = true)
         {
             Tuple<IOmessages, DataTable>? readResult;
             if (isXlsx)
