@@ -135,9 +135,7 @@ public static class ImportExcel
 											}
 										}
 
-										// Column position comes from the letters of the cell
-										// reference, so "A5" gives 0, "C5" gives 2 and "AB5" 27.
-										var columnIndex = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
+										var columnIndex = ColumnIndex(c);
 										while (rowValues.Count < columnIndex)
                                         {
 											rowValues.Add("");
@@ -361,6 +359,15 @@ public static class ImportExcel
 	}
 
 	/// <summary>
+	/// Column position from the letters of the cell reference, so "A5" gives 0, "C5" gives 2 and
+	/// "AB5" 27.
+	/// </summary>
+	private static int ColumnIndex(Cell cell)
+	{
+		return cell.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
+	}
+
+	/// <summary>
 	/// Returns the larger of maxCol and this row's width.
 	/// </summary>
 	private static int AddRow(List<string> rowValues, List<List<string>> totalRows, int maxCol)
@@ -469,7 +476,7 @@ public static class ImportExcel
 									}
 								}
 
-								var columnIndex = c.CellReference.ToString().TakeWhile(char.IsLetter).Aggregate(0, (n, l) => n * 26 + l - 64) - 1;
+								var columnIndex = ColumnIndex(c);
 								while (rowValues.Count < columnIndex)
 								{
 									rowValues.Add("");

@@ -1687,11 +1687,7 @@ namespace Gartetix.GartetixX.StartUp
                             switch (lStatusLogin)
                             {
                                 case Status_Login.UserNameOrMachineLockedOut:
-                                    lReturnValue = false;
-                                    break;
                                 case Status_Login.NoPasswordEnterd:
-                                    lReturnValue = false;
-                                    break;
                                 case Status_Login.PasswordInvalid:
                                     lReturnValue = false;
                                     break;
